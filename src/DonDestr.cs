@@ -1,0 +1,1313 @@
+using System;
+using UnityEngine;
+
+// Token: 0x02000531 RID: 1329
+public class DonDestr : MonoBehaviour
+{
+	// Token: 0x060026C2 RID: 9922 RVA: 0x0017CC9C File Offset: 0x0017B09C
+	private void Start()
+	{
+		// The app ID is read from the running Steam client, so Steam must already be initialised
+		// when this Start runs.
+		this.appID = Steamworks.SteamUtils.GetAppID();
+		this.m_GameID = new Steamworks.CGameID(Steamworks.SteamUtils.GetAppID());
+		// Inside one fixed calendar window this grants achievement "31" at every start, whatever
+		// is saved.
+		if ((double)System.DateTime.Now.Month == 4.0 && (double)System.DateTime.Now.Day > 27.0 && System.DateTime.Now.Year == 2019)
+		{
+			Steamworks.SteamUserStats.SetAchievement("31");
+			Steamworks.SteamUserStats.StoreStats();
+			// Only the current in-memory value is written here. ac31 is never loaded in Awake, and
+			// this method does not change it.
+			PlayerPrefs.SetFloat("ac31PR", DonDestr.ac31);
+			UnityEngine.Debug.Log("ac31");
+		}
+		// This is the second half of the same window: the first check covers late days of one
+		// month, this one the first days of the next month.
+		if ((double)System.DateTime.Now.Month == 5.0 && (double)System.DateTime.Now.Day < 6.0 && System.DateTime.Now.Year == 2019)
+		{
+			Steamworks.SteamUserStats.SetAchievement("31");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac31PR", DonDestr.ac31);
+			UnityEngine.Debug.Log("ac31");
+		}
+	}
+
+	// Token: 0x060026C3 RID: 9923 RVA: 0x0017CDE4 File Offset: 0x0017B1E4
+	private void OnApplicationQuit()
+	{
+		// Every key written here must match a key read in Awake. A key saved here but never loaded
+		// resets to its default on the next launch.
+		PlayerPrefs.SetFloat("effectsOFFPR", DonDestr.effectsOFF);
+		PlayerPrefs.SetFloat("ac1PR", DonDestr.ac1);
+		PlayerPrefs.SetFloat("ac2PR", DonDestr.ac2);
+		PlayerPrefs.SetFloat("ac3PR", DonDestr.ac3);
+		PlayerPrefs.SetFloat("ac4PR", DonDestr.ac4);
+		PlayerPrefs.SetFloat("ac5PR", DonDestr.ac5);
+		PlayerPrefs.SetFloat("ac6PR", DonDestr.ac6);
+		PlayerPrefs.SetFloat("ac7PR", DonDestr.ac7);
+		PlayerPrefs.SetFloat("ac8PR", DonDestr.ac8);
+		PlayerPrefs.SetFloat("ac9PR", DonDestr.ac9);
+		PlayerPrefs.SetFloat("ac10PR", DonDestr.ac10);
+		PlayerPrefs.SetFloat("ac11PR", DonDestr.ac11);
+		PlayerPrefs.SetFloat("ac12PR", DonDestr.ac12);
+		PlayerPrefs.SetFloat("ac13PR", DonDestr.ac13);
+		PlayerPrefs.SetFloat("ac14PR", DonDestr.ac14);
+		PlayerPrefs.SetFloat("ac15PR", DonDestr.ac15);
+		PlayerPrefs.SetFloat("ac16PR", DonDestr.ac16);
+		PlayerPrefs.SetFloat("ac17PR", DonDestr.ac17);
+		PlayerPrefs.SetFloat("ac18PR", DonDestr.ac18);
+		PlayerPrefs.SetFloat("ac19PR", DonDestr.ac19);
+		PlayerPrefs.SetFloat("ac21PR", DonDestr.ac21);
+		PlayerPrefs.SetFloat("ac22PR", DonDestr.ac22);
+		PlayerPrefs.SetFloat("ac23PR", DonDestr.ac23);
+		PlayerPrefs.SetFloat("ac24PR", DonDestr.ac24);
+		PlayerPrefs.SetFloat("ac25PR", DonDestr.ac25);
+		PlayerPrefs.SetFloat("ac26PR", DonDestr.ac26);
+		PlayerPrefs.SetFloat("ac27PR", DonDestr.ac27);
+		PlayerPrefs.SetFloat("ac28PR", DonDestr.ac28);
+		PlayerPrefs.SetFloat("ac29PR", DonDestr.ac29);
+		PlayerPrefs.SetFloat("ac30PR", DonDestr.ac30);
+		PlayerPrefs.SetFloat("ac51PR", DonDestr.ac51);
+		PlayerPrefs.SetFloat("ac52PR", DonDestr.ac52);
+		PlayerPrefs.SetFloat("ac53PR", DonDestr.ac53);
+		PlayerPrefs.SetFloat("ac54PR", DonDestr.ac54);
+		PlayerPrefs.SetFloat("ac55PR", DonDestr.ac55);
+		PlayerPrefs.SetFloat("ac56PR", DonDestr.ac56);
+		PlayerPrefs.SetFloat("ac57PR", DonDestr.ac57);
+		PlayerPrefs.SetFloat("ac58PR", DonDestr.ac58);
+		PlayerPrefs.SetFloat("ac59PR", DonDestr.ac59);
+		PlayerPrefs.SetFloat("ac60PR", DonDestr.ac60);
+		PlayerPrefs.SetFloat("ac61PR", DonDestr.ac61);
+		PlayerPrefs.SetFloat("ac62PR", DonDestr.ac62);
+		PlayerPrefs.SetFloat("ac63PR", DonDestr.ac63);
+		PlayerPrefs.SetFloat("ac64PR", DonDestr.ac64);
+		PlayerPrefs.SetFloat("ac65PR", DonDestr.ac65);
+		PlayerPrefs.SetFloat("ac66PR", DonDestr.ac66);
+	}
+
+	// Token: 0x060026C4 RID: 9924 RVA: 0x0017D088 File Offset: 0x0017B488
+	public void Awake()
+	{
+		// PlayerPrefs.GetFloat returns 0 for a key that has never been saved, so on a first run
+		// every flag starts at 0, meaning not earned.
+		DonDestr.effectsOFF = PlayerPrefs.GetFloat("effectsOFFPR");
+		// The flags are static, so they survive scene loads and are shared by every copy of this
+		// component.
+		DonDestr.ac1 = PlayerPrefs.GetFloat("ac1PR");
+		DonDestr.ac2 = PlayerPrefs.GetFloat("ac2PR");
+		DonDestr.ac3 = PlayerPrefs.GetFloat("ac3PR");
+		DonDestr.ac4 = PlayerPrefs.GetFloat("ac4PR");
+		DonDestr.ac5 = PlayerPrefs.GetFloat("ac5PR");
+		DonDestr.ac6 = PlayerPrefs.GetFloat("ac6PR");
+		DonDestr.ac7 = PlayerPrefs.GetFloat("ac7PR");
+		DonDestr.ac8 = PlayerPrefs.GetFloat("ac8PR");
+		DonDestr.ac9 = PlayerPrefs.GetFloat("ac9PR");
+		DonDestr.ac10 = PlayerPrefs.GetFloat("ac10PR");
+		DonDestr.ac11 = PlayerPrefs.GetFloat("ac11PR");
+		DonDestr.ac12 = PlayerPrefs.GetFloat("ac12PR");
+		DonDestr.ac13 = PlayerPrefs.GetFloat("ac13PR");
+		DonDestr.ac14 = PlayerPrefs.GetFloat("ac14PR");
+		DonDestr.ac15 = PlayerPrefs.GetFloat("ac15PR");
+		DonDestr.ac16 = PlayerPrefs.GetFloat("ac16PR");
+		DonDestr.ac17 = PlayerPrefs.GetFloat("ac17PR");
+		DonDestr.ac18 = PlayerPrefs.GetFloat("ac18PR");
+		DonDestr.ac19 = PlayerPrefs.GetFloat("ac19PR");
+		DonDestr.ac21 = PlayerPrefs.GetFloat("ac21PR");
+		DonDestr.ac22 = PlayerPrefs.GetFloat("ac22PR");
+		DonDestr.ac23 = PlayerPrefs.GetFloat("ac23PR");
+		DonDestr.ac24 = PlayerPrefs.GetFloat("ac24PR");
+		DonDestr.ac25 = PlayerPrefs.GetFloat("ac25PR");
+		DonDestr.ac26 = PlayerPrefs.GetFloat("ac26PR");
+		DonDestr.ac27 = PlayerPrefs.GetFloat("ac27PR");
+		DonDestr.ac28 = PlayerPrefs.GetFloat("ac28PR");
+		DonDestr.ac29 = PlayerPrefs.GetFloat("ac29PR");
+		DonDestr.ac30 = PlayerPrefs.GetFloat("ac30PR");
+		DonDestr.ac51 = PlayerPrefs.GetFloat("ac51PR");
+		DonDestr.ac52 = PlayerPrefs.GetFloat("ac52PR");
+		DonDestr.ac53 = PlayerPrefs.GetFloat("ac53PR");
+		DonDestr.ac54 = PlayerPrefs.GetFloat("ac54PR");
+		DonDestr.ac55 = PlayerPrefs.GetFloat("ac55PR");
+		DonDestr.ac56 = PlayerPrefs.GetFloat("ac56PR");
+		DonDestr.ac57 = PlayerPrefs.GetFloat("ac57PR");
+		DonDestr.ac58 = PlayerPrefs.GetFloat("ac58PR");
+		DonDestr.ac59 = PlayerPrefs.GetFloat("ac59PR");
+		DonDestr.ac60 = PlayerPrefs.GetFloat("ac60PR");
+		DonDestr.ac61 = PlayerPrefs.GetFloat("ac61PR");
+		DonDestr.ac62 = PlayerPrefs.GetFloat("ac62PR");
+		DonDestr.ac63 = PlayerPrefs.GetFloat("ac63PR");
+		DonDestr.ac64 = PlayerPrefs.GetFloat("ac64PR");
+		DonDestr.ac65 = PlayerPrefs.GetFloat("ac65PR");
+		DonDestr.ac66 = PlayerPrefs.GetFloat("ac66PR");
+		// The saved values are loaded before the duplicate check. A second copy therefore reloads
+		// the same saved values into the shared statics before it removes itself.
+		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		// The result includes this instance, so a length above 1 means another copy already
+		// exists, for example after returning to the scene that holds it.
+		UnityEngine.Object[] array = UnityEngine.Object.FindObjectsOfType(base.GetType());
+		if (array.Length > 1)
+		{
+			// The later copy destroys its own GameObject, so the one created first stays alive for
+			// the whole session.
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	// Token: 0x060026C5 RID: 9925 RVA: 0x0017E3ED File Offset: 0x0017C7ED
+	private void Update()
+	{
+		// The checks run every frame. Each one is guarded by its own per-session flag, so Steam is
+		// called only on the frame a condition first becomes true.
+		this.CheckAchievementsObtained();
+	}
+
+	private void CheckAchievementsObtained()
+    {
+		// Each check reads only its own fields, so changing the call order does not change which
+		// achievements are granted.
+		this.Check01AppearingAchievement();
+		this.Check02AppearingAchievement();
+		this.Check03AppearingAchievement();
+		this.Check05AppearingAchievement();
+		this.Check06AppearingAchievement();
+		this.Check07AppearingAchievement();
+		this.Check08AppearingAchievement();
+		this.Check09AppearingAchievement();
+		this.Check10AppearingAchievement();
+		this.Check11AppearingAchievement();
+		this.Check12AppearingAchievement();
+		this.Check13AppearingAchievement();
+		this.Check14AppearingAchievement();
+		this.Check15AppearingAchievement();
+		this.Check16AppearingAchievement();
+		this.Check17AppearingAchievement();
+		this.Check18AppearingAchievement();
+		this.Check19AppearingAchievement();
+		this.Check21AppearingAchievement();
+		this.Check22AppearingAchievement();
+		this.Check23AppearingAchievement();
+		this.Check24AppearingAchievement();
+		this.Check25AppearingAchievement();
+		this.Check26AppearingAchievement();
+		this.Check27AppearingAchievement();
+		this.Check28AppearingAchievement();
+		this.Check29AppearingAchievement();
+		this.Check30AppearingAchievement();
+
+		this.Check48AppearingAchievement();
+		this.Check51AppearingAchievement();
+		this.Check52AppearingAchievement();
+		this.Check53AppearingAchievement();
+		this.Check54AppearingAchievement();
+		this.Check55AppearingAchievement();
+		this.Check56AppearingAchievement();
+		this.Check57AppearingAchievement();
+		this.Check58AppearingAchievement();
+		this.Check59AppearingAchievement();
+		this.Check60AppearingAchievement();
+		this.Check61AppearingAchievement();
+		this.Check62AppearingAchievement();
+		this.Check63AppearingAchievement();
+		this.Check64AppearingAchievement();
+		this.Check65AppearingAchievement();
+		this.Check66AppearingAchievement();
+
+		// Achievement 4 uses the same flag-and-guard pattern as the others, even though it runs
+		// after the 51–66 group.
+		this.Check04AppearingAchievement();
+
+		// Checks 32–47 depend on the perk used in the final run rather than on saved flags.
+		this.Check32AppearingAchievement();
+		this.Check33AppearingAchievement();
+		this.Check34AppearingAchievement();
+		this.Check35AppearingAchievement();
+		this.Check36AppearingAchievement();
+		this.Check37AppearingAchievement();
+		this.Check38AppearingAchievement();
+		this.Check39AppearingAchievement();
+		this.Check40AppearingAchievement();
+		this.Check41AppearingAchievement();
+		this.Check42AppearingAchievement();
+		this.Check43AppearingAchievement();
+		this.Check44AppearingAchievement();
+		this.Check45AppearingAchievement();
+		this.Check46AppearingAchievement();
+		this.Check47AppearingAchievement();
+	}
+
+	private void Check01AppearingAchievement()
+    {
+		// The value must be exactly 1. Any other saved value, such as 0.5 or 2, never unlocks the
+		// achievement.
+		if (DonDestr.ac1 == 1f && !this.d1)
+		{
+			// SetAchievement only marks the achievement locally. StoreStats is what sends the
+			// change to Steam, so the two calls must stay paired.
+			Steamworks.SteamUserStats.SetAchievement("1");
+			Steamworks.SteamUserStats.StoreStats();
+			// The flag is written back to PlayerPrefs immediately, so an earned flag is not lost
+			// if the game never reaches OnApplicationQuit.
+			PlayerPrefs.SetFloat("ac1PR", DonDestr.ac1);
+			// d1 is not saved. After a restart, a flag that is already 1 sends SetAchievement
+			// again once in that session.
+			this.d1 = true;
+		}
+	}
+
+	private void Check02AppearingAchievement()
+    {
+		if (DonDestr.ac2 == 1f && !this.d2)
+		{
+			Steamworks.SteamUserStats.SetAchievement("2");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac2PR", DonDestr.ac2);
+			this.d2 = true;
+		}
+	}
+
+	private void Check03AppearingAchievement()
+    {
+		if (DonDestr.ac3 == 1f && !this.d3)
+		{
+			Steamworks.SteamUserStats.SetAchievement("3");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac3PR", DonDestr.ac3);
+			this.d3 = true;
+		}
+	}
+
+	private void Check05AppearingAchievement()
+    {
+		if (DonDestr.ac5 == 1f && !this.d5)
+		{
+			Steamworks.SteamUserStats.SetAchievement("5");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac5PR", DonDestr.ac5);
+			this.d5 = true;
+		}
+	}
+
+	private void Check06AppearingAchievement()
+    {
+		if (DonDestr.ac6 == 1f && !this.d6)
+		{
+			Steamworks.SteamUserStats.SetAchievement("6");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac6PR", DonDestr.ac6);
+			this.d6 = true;
+		}
+	}
+
+	private void Check07AppearingAchievement()
+    {
+		if (DonDestr.ac7 == 1f && !this.d7)
+		{
+			Steamworks.SteamUserStats.SetAchievement("7");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac7PR", DonDestr.ac7);
+			this.d7 = true;
+		}
+	}
+
+	private void Check08AppearingAchievement()
+    {
+		if (DonDestr.ac8 == 1f && !this.d8)
+		{
+			Steamworks.SteamUserStats.SetAchievement("8");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac8PR", DonDestr.ac8);
+			this.d8 = true;
+		}
+	}
+
+	private void Check09AppearingAchievement()
+    {
+		if (DonDestr.ac9 == 1f && !this.d9)
+		{
+			Steamworks.SteamUserStats.SetAchievement("9");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac9PR", DonDestr.ac9);
+			this.d9 = true;
+		}
+	}
+
+	private void Check10AppearingAchievement()
+    {
+		if (DonDestr.ac10 == 1f && !this.d10)
+		{
+			Steamworks.SteamUserStats.SetAchievement("10");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac10PR", DonDestr.ac10);
+			this.d10 = true;
+		}
+	}
+
+	private void Check11AppearingAchievement()
+    {
+		if (DonDestr.ac11 == 1f && !this.d11)
+		{
+			Steamworks.SteamUserStats.SetAchievement("11");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac11PR", DonDestr.ac11);
+			this.d11 = true;
+		}
+	}
+
+	private void Check12AppearingAchievement()
+    {
+		if (DonDestr.ac12 == 1f && !this.d12)
+		{
+			Steamworks.SteamUserStats.SetAchievement("12");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac12PR", DonDestr.ac12);
+			this.d12 = true;
+		}
+	}
+
+	private void Check13AppearingAchievement()
+    {
+		if (DonDestr.ac13 == 1f && !this.d13)
+		{
+			Steamworks.SteamUserStats.SetAchievement("13");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac13PR", DonDestr.ac13);
+			this.d13 = true;
+		}
+	}
+
+	private void Check14AppearingAchievement()
+    {
+		if (DonDestr.ac14 == 1f && !this.d14)
+		{
+			Steamworks.SteamUserStats.SetAchievement("14");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac14PR", DonDestr.ac14);
+			this.d14 = true;
+		}
+	}
+
+	private void Check15AppearingAchievement()
+    {
+		if (DonDestr.ac15 == 1f && !this.d15)
+		{
+			Steamworks.SteamUserStats.SetAchievement("15");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac15PR", DonDestr.ac15);
+			this.d15 = true;
+		}
+	}
+
+	private void Check16AppearingAchievement()
+    {
+		if (DonDestr.ac16 == 1f && !this.d16)
+		{
+			Steamworks.SteamUserStats.SetAchievement("16");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac16PR", DonDestr.ac16);
+			this.d16 = true;
+		}
+	}
+
+	private void Check17AppearingAchievement()
+    {
+		if (DonDestr.ac17 == 1f && !this.d17)
+		{
+			Steamworks.SteamUserStats.SetAchievement("17");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac17PR", DonDestr.ac17);
+			this.d17 = true;
+		}
+	}
+
+	private void Check18AppearingAchievement()
+    {
+		if (DonDestr.ac18 == 1f && !this.d18)
+		{
+			Steamworks.SteamUserStats.SetAchievement("18");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac18PR", DonDestr.ac18);
+			this.d18 = true;
+		}
+	}
+
+	private void Check19AppearingAchievement()
+    {
+		if (DonDestr.ac19 == 1f && !this.d19)
+		{
+			Steamworks.SteamUserStats.SetAchievement("19");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac19PR", DonDestr.ac19);
+			this.d19 = true;
+		}
+	}
+
+	private void Check21AppearingAchievement()
+    {
+		if (DonDestr.ac21 == 1f && !this.d21)
+		{
+			Steamworks.SteamUserStats.SetAchievement("21");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac21PR", DonDestr.ac21);
+			this.d21 = true;
+		}
+	}
+
+	private void Check22AppearingAchievement()
+    {
+		if (DonDestr.ac22 == 1f && !this.d22)
+		{
+			Steamworks.SteamUserStats.SetAchievement("22");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac22PR", DonDestr.ac22);
+			this.d22 = true;
+		}
+	}
+
+	private void Check23AppearingAchievement()
+    {
+		if (DonDestr.ac23 == 1f && !this.d23)
+		{
+			Steamworks.SteamUserStats.SetAchievement("23");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac23PR", DonDestr.ac23);
+			this.d23 = true;
+		}
+	}
+
+	private void Check24AppearingAchievement()
+    {
+		if (DonDestr.ac24 == 1f && !this.d24)
+		{
+			Steamworks.SteamUserStats.SetAchievement("24");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac24PR", DonDestr.ac24);
+			this.d24 = true;
+		}
+	}
+
+	private void Check25AppearingAchievement()
+    {
+		if (DonDestr.ac25 == 1f && !this.d25)
+		{
+			Steamworks.SteamUserStats.SetAchievement("25");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac25PR", DonDestr.ac25);
+			this.d25 = true;
+		}
+	}
+
+	private void Check26AppearingAchievement()
+    {
+		if (DonDestr.ac26 == 1f && !this.d26)
+		{
+			Steamworks.SteamUserStats.SetAchievement("26");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac26PR", DonDestr.ac26);
+			this.d26 = true;
+		}
+	}
+
+	private void Check27AppearingAchievement()
+    {
+		if (DonDestr.ac27 == 1f && !this.d27)
+		{
+			Steamworks.SteamUserStats.SetAchievement("27");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac27PR", DonDestr.ac27);
+			this.d27 = true;
+		}
+	}
+
+	private void Check28AppearingAchievement()
+    {
+		if (DonDestr.ac28 == 1f && !this.d28)
+		{
+			Steamworks.SteamUserStats.SetAchievement("28");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac28PR", DonDestr.ac28);
+			this.d28 = true;
+		}
+	}
+
+	private void Check29AppearingAchievement()
+    {
+		if (DonDestr.ac29 == 1f && !this.d29)
+		{
+			Steamworks.SteamUserStats.SetAchievement("29");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac29PR", DonDestr.ac29);
+			this.d29 = true;
+		}
+	}
+
+	private void Check30AppearingAchievement()
+    {
+		if (DonDestr.ac30 == 1f && !this.d30)
+		{
+			Steamworks.SteamUserStats.SetAchievement("30");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac30PR", DonDestr.ac30);
+			this.d30 = true;
+		}
+	}
+
+	private void Check48AppearingAchievement()
+    {
+		// Unlike the 1–30 checks, this one does not write the flag to PlayerPrefs, and ac48 is not
+		// saved at quit.
+		if (DonDestr.ac48 == 1f && !this.d48)
+		{
+			Steamworks.SteamUserStats.SetAchievement("48");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d48 = true;
+		}
+	}
+
+	private void Check51AppearingAchievement()
+    {
+		// Flags 51–66 are written only in OnApplicationQuit, not when the achievement is granted.
+		if (DonDestr.ac51 == 1f && !this.d51)
+		{
+			Steamworks.SteamUserStats.SetAchievement("51");
+			Steamworks.SteamUserStats.StoreStats();
+			UnityEngine.Debug.Log(DonDestr.ac51);
+			this.d51 = true;
+		}
+	}
+
+	private void Check52AppearingAchievement()
+    {
+		if (DonDestr.ac52 == 1f && !this.d52)
+		{
+			Steamworks.SteamUserStats.SetAchievement("52");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d52 = true;
+		}
+	}
+
+	private void Check53AppearingAchievement()
+    {
+		if (DonDestr.ac53 == 1f && !this.d53)
+		{
+			Steamworks.SteamUserStats.SetAchievement("53");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d53 = true;
+		}
+	}
+
+	private void Check54AppearingAchievement()
+    {
+		if (DonDestr.ac54 == 1f && !this.d54)
+		{
+			Steamworks.SteamUserStats.SetAchievement("54");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d54 = true;
+		}
+	}
+
+	private void Check55AppearingAchievement()
+    {
+		if (DonDestr.ac55 == 1f && !this.d55)
+		{
+			Steamworks.SteamUserStats.SetAchievement("55");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d55 = true;
+		}
+	}
+
+	private void Check56AppearingAchievement()
+    {
+		if (DonDestr.ac56 == 1f && !this.d56)
+		{
+			Steamworks.SteamUserStats.SetAchievement("56");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d56 = true;
+		}
+	}
+
+	private void Check57AppearingAchievement()
+    {
+		if (DonDestr.ac57 == 1f && !this.d57)
+		{
+			Steamworks.SteamUserStats.SetAchievement("57");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d57 = true;
+			UnityEngine.Debug.Log(DonDestr.ac57);
+		}
+	}
+
+	private void Check58AppearingAchievement()
+    {
+		if (DonDestr.ac58 == 1f && !this.d58)
+		{
+			Steamworks.SteamUserStats.SetAchievement("58");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d58 = true;
+		}
+	}
+
+	private void Check59AppearingAchievement()
+    {
+		if (DonDestr.ac59 == 1f && !this.d59)
+		{
+			Steamworks.SteamUserStats.SetAchievement("59");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d59 = true;
+		}
+	}
+
+	private void Check60AppearingAchievement()
+    {
+		if (DonDestr.ac60 == 1f && !this.d60)
+		{
+			Steamworks.SteamUserStats.SetAchievement("60");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d60 = true;
+		}
+	}
+
+	private void Check61AppearingAchievement()
+    {
+		if (DonDestr.ac61 == 1f && !this.d61)
+		{
+			Steamworks.SteamUserStats.SetAchievement("61");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d61 = true;
+		}
+	}
+
+	private void Check62AppearingAchievement()
+    {
+		if (DonDestr.ac62 == 1f && !this.d62)
+		{
+			Steamworks.SteamUserStats.SetAchievement("62");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d62 = true;
+		}
+	}
+
+	private void Check63AppearingAchievement()
+    {
+		if (DonDestr.ac63 == 1f && !this.d63)
+		{
+			Steamworks.SteamUserStats.SetAchievement("63");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d63 = true;
+		}
+	}
+
+	private void Check64AppearingAchievement()
+    {
+		if (DonDestr.ac64 == 1f && !this.d64)
+		{
+			Steamworks.SteamUserStats.SetAchievement("64");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d64 = true;
+		}
+	}
+
+	private void Check65AppearingAchievement()
+    {
+		if (DonDestr.ac65 == 1f && !this.d65)
+		{
+			Steamworks.SteamUserStats.SetAchievement("65");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d65 = true;
+		}
+	}
+
+	private void Check66AppearingAchievement()
+    {
+		if (DonDestr.ac66 == 1f && !this.d66)
+		{
+			Steamworks.SteamUserStats.SetAchievement("66");
+			Steamworks.SteamUserStats.StoreStats();
+			this.d66 = true;
+		}
+	}
+
+	private void Check04AppearingAchievement()
+    {
+		if (DonDestr.ac4 == 1f && !this.d4)
+		{
+			Steamworks.SteamUserStats.SetAchievement("4");
+			Steamworks.SteamUserStats.StoreStats();
+			PlayerPrefs.SetFloat("ac4PR", DonDestr.ac4);
+			this.d4 = true;
+		}
+	}
+
+	private void Check32AppearingAchievement()
+    {
+		// The perk test runs only once MyChar2.endgame is set, so choosing a perk alone grants
+		// nothing.
+		if (MyChar2.endgame)
+		{
+			// perk holds a single string, so at most one of achievements 32–47 can match in a
+			// given final run. If perk is null, string == returns false, so nothing is granted and
+			// no error is thrown.
+			if (DonDestr.perk == "vanpach" && !this.d32)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("32");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d32 = true;
+			}
+		}
+	}
+
+	private void Check33AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "adren" && !this.d33)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("33");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d33 = true;
+			}
+		}
+	}
+
+	private void Check34AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "inyan" && !this.d34)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("34");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d34 = true;
+			}
+		}
+	}
+
+	private void Check35AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "egorka" && !this.d35)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("35");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d35 = true;
+			}
+		}
+	}
+
+	private void Check36AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "glasses" && !this.d36)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("36");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d36 = true;
+			}
+		}
+	}
+
+	private void Check37AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "onelife" && !this.d37)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("37");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d37 = true;
+			}
+		}
+	}
+
+	private void Check38AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "allerg" && !this.d38)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("38");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d38 = true;
+			}
+		}
+	}
+
+	private void Check39AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "tehnik" && !this.d39)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("39");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d39 = true;
+			}
+		}
+	}
+
+	private void Check40AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "ghost" && !this.d40)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("40");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d40 = true;
+			}
+		}
+	}
+
+	private void Check41AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "detektiv" && !this.d41)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("41");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d41 = true;
+			}
+		}
+	}
+
+	private void Check42AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "zozh" && !this.d42)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("42");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d42 = true;
+			}
+		}
+	}
+
+	private void Check43AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "kulaki" && !this.d43)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("43");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d43 = true;
+			}
+		}
+	}
+
+	private void Check44AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "divnmir" && !this.d44)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("44");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d44 = true;
+			}
+		}
+	}
+
+	private void Check45AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "shum" && !this.d45)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("45");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d45 = true;
+			}
+		}
+	}
+
+	private void Check46AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "gnoy" && !this.d46)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("46");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d46 = true;
+			}
+		}
+	}
+
+	private void Check47AppearingAchievement()
+    {
+		if (MyChar2.endgame)
+		{
+			if (DonDestr.perk == "drunk" && !this.d47)
+			{
+				UnityEngine.Debug.Log(DonDestr.perk);
+				Steamworks.SteamUserStats.SetAchievement("47");
+				Steamworks.SteamUserStats.StoreStats();
+				this.d47 = true;
+			}
+		}
+	}
+
+	// Token: 0x04002E6E RID: 11886
+	public Steamworks.CGameID m_GameID;
+
+	// Token: 0x04002E6F RID: 11887
+	public Steamworks.AppId_t appID;
+
+	// Token: 0x04002E73 RID: 11891
+	public static float ac1 = 0f;
+
+	// Token: 0x04002E74 RID: 11892
+	public static float ac2 = 0f;
+
+	// Token: 0x04002E75 RID: 11893
+	public static float ac3 = 0f;
+
+	// Token: 0x04002E76 RID: 11894
+	public static float ac4 = 0f;
+
+	// Token: 0x04002E77 RID: 11895
+	public static float ac5 = 0f;
+
+	// Token: 0x04002E78 RID: 11896
+	public static float ac6 = 0f;
+
+	// Token: 0x04002E79 RID: 11897
+	public static float ac7 = 0f;
+
+	// Token: 0x04002E7A RID: 11898
+	public static float ac8 = 0f;
+
+	// Token: 0x04002E7B RID: 11899
+	public static float ac9 = 0f;
+
+	// Token: 0x04002E7C RID: 11900
+	public static float ac10 = 0f;
+
+	// Token: 0x04002E7D RID: 11901
+	public static float ac11 = 0f;
+
+	// Token: 0x04002E7E RID: 11902
+	public static float ac12 = 0f;
+
+	// Token: 0x04002E7F RID: 11903
+	public static float ac13 = 0f;
+
+	// Token: 0x04002E80 RID: 11904
+	public static float ac14 = 0f;
+
+	// Token: 0x04002E81 RID: 11905
+	public static float ac15 = 0f;
+
+	// Token: 0x04002E82 RID: 11906
+	public static float ac16 = 0f;
+
+	// Token: 0x04002E83 RID: 11907
+	public static float ac17 = 0f;
+
+	// Token: 0x04002E84 RID: 11908
+	public static float ac18 = 0f;
+
+	// Token: 0x04002E85 RID: 11909
+	public static float ac19 = 0f;
+
+	// Token: 0x04002E86 RID: 11910
+	public static float ac21 = 0f;
+
+	// Token: 0x04002E87 RID: 11911
+	public static float ac22 = 0f;
+
+	// Token: 0x04002E88 RID: 11912
+	public static float ac23 = 0f;
+
+	// Token: 0x04002E89 RID: 11913
+	public static float ac24 = 0f;
+
+	// Token: 0x04002E8A RID: 11914
+	public static float ac25 = 0f;
+
+	// Token: 0x04002E8B RID: 11915
+	public static float ac26 = 0f;
+
+	// Token: 0x04002E8C RID: 11916
+	public static float ac27 = 0f;
+
+	// Token: 0x04002E8D RID: 11917
+	public static float ac28 = 0f;
+
+	// Token: 0x04002E8E RID: 11918
+	public static float ac29 = 0f;
+
+	// Token: 0x04002E8F RID: 11919
+	public static float ac30 = 0f;
+
+	// Token: 0x04002E90 RID: 11920
+	public static float ac31 = 0f;
+
+	// Token: 0x04002EA1 RID: 11937
+	public static float ac48 = 0f;
+
+	// Token: 0x04002EA2 RID: 11938
+	public static float ac51 = 0f;
+
+	// Token: 0x04002EA3 RID: 11939
+	public static float ac52 = 0f;
+
+	// Token: 0x04002EA4 RID: 11940
+	public static float ac53 = 0f;
+
+	// Token: 0x04002EA5 RID: 11941
+	public static float ac54 = 0f;
+
+	// Token: 0x04002EA6 RID: 11942
+	public static float ac55 = 0f;
+
+	// Token: 0x04002EA7 RID: 11943
+	public static float ac56 = 0f;
+
+	// Token: 0x04002EA8 RID: 11944
+	public static float ac57 = 0f;
+
+	// Token: 0x04002EA9 RID: 11945
+	public static float ac58 = 0f;
+
+	// Token: 0x04002EAA RID: 11946
+	public static float ac59 = 0f;
+
+	// Token: 0x04002EAB RID: 11947
+	public static float ac60 = 0f;
+
+	// Token: 0x04002EAC RID: 11948
+	public static float ac61 = 0f;
+
+	// Token: 0x04002EAD RID: 11949
+	public static float ac62 = 0f;
+
+	// Token: 0x04002EAE RID: 11950
+	public static float ac63 = 0f;
+
+	// Token: 0x04002EAF RID: 11951
+	public static float ac64 = 0f;
+
+	// Token: 0x04002EB0 RID: 11952
+	public static float ac65 = 0f;
+
+	// Token: 0x04002EB1 RID: 11953
+	public static float ac66 = 0f;
+
+	// Token: 0x04002EB2 RID: 11954
+	private bool d1;
+
+	// Token: 0x04002EB3 RID: 11955
+	private bool d2;
+
+	// Token: 0x04002EB4 RID: 11956
+	private bool d3;
+
+	// Token: 0x04002EB5 RID: 11957
+	private bool d4;
+
+	// Token: 0x04002EB6 RID: 11958
+	private bool d5;
+
+	// Token: 0x04002EB7 RID: 11959
+	private bool d6;
+
+	// Token: 0x04002EB8 RID: 11960
+	private bool d7;
+
+	// Token: 0x04002EB9 RID: 11961
+	private bool d8;
+
+	// Token: 0x04002EBA RID: 11962
+	private bool d9;
+
+	// Token: 0x04002EBB RID: 11963
+	private bool d10;
+
+	// Token: 0x04002EBC RID: 11964
+	private bool d11;
+
+	// Token: 0x04002EBD RID: 11965
+	private bool d12;
+
+	// Token: 0x04002EBE RID: 11966
+	private bool d13;
+
+	// Token: 0x04002EBF RID: 11967
+	private bool d14;
+
+	// Token: 0x04002EC0 RID: 11968
+	private bool d15;
+
+	// Token: 0x04002EC1 RID: 11969
+	private bool d16;
+
+	// Token: 0x04002EC2 RID: 11970
+	private bool d17;
+
+	// Token: 0x04002EC3 RID: 11971
+	private bool d18;
+
+	// Token: 0x04002EC4 RID: 11972
+	private bool d19;
+
+	// Token: 0x04002EC5 RID: 11973
+	private bool d20;
+
+	// Token: 0x04002EC6 RID: 11974
+	private bool d21;
+
+	// Token: 0x04002EC7 RID: 11975
+	private bool d22;
+
+	// Token: 0x04002EC8 RID: 11976
+	private bool d23;
+
+	// Token: 0x04002EC9 RID: 11977
+	private bool d24;
+
+	// Token: 0x04002ECA RID: 11978
+	private bool d25;
+
+	// Token: 0x04002ECB RID: 11979
+	private bool d26;
+
+	// Token: 0x04002ECC RID: 11980
+	private bool d27;
+
+	// Token: 0x04002ECD RID: 11981
+	private bool d28;
+
+	// Token: 0x04002ECE RID: 11982
+	private bool d29;
+
+	// Token: 0x04002ECF RID: 11983
+	private bool d30;
+
+	// Token: 0x04002ED0 RID: 11984
+	private bool d31;
+
+	// Token: 0x04002ED1 RID: 11985
+	private bool d32;
+
+	// Token: 0x04002ED2 RID: 11986
+	private bool d33;
+
+	// Token: 0x04002ED3 RID: 11987
+	private bool d34;
+
+	// Token: 0x04002ED4 RID: 11988
+	private bool d35;
+
+	// Token: 0x04002ED5 RID: 11989
+	private bool d36;
+
+	// Token: 0x04002ED6 RID: 11990
+	private bool d37;
+
+	// Token: 0x04002ED7 RID: 11991
+	private bool d38;
+
+	// Token: 0x04002ED8 RID: 11992
+	private bool d39;
+
+	// Token: 0x04002ED9 RID: 11993
+	private bool d40;
+
+	// Token: 0x04002EDA RID: 11994
+	private bool d41;
+
+	// Token: 0x04002EDB RID: 11995
+	private bool d42;
+
+	// Token: 0x04002EDC RID: 11996
+	private bool d43;
+
+	// Token: 0x04002EDD RID: 11997
+	private bool d44;
+
+	// Token: 0x04002EDE RID: 11998
+	private bool d45;
+
+	// Token: 0x04002EDF RID: 11999
+	private bool d46;
+
+	// Token: 0x04002EE0 RID: 12000
+	private bool d47;
+
+	// Token: 0x04002EE1 RID: 12001
+	private bool d48;
+
+	// Token: 0x04002EE2 RID: 12002
+	private bool d51;
+
+	// Token: 0x04002EE3 RID: 12003
+	private bool d52;
+
+	// Token: 0x04002EE4 RID: 12004
+	private bool d53;
+
+	// Token: 0x04002EE5 RID: 12005
+	private bool d54;
+
+	// Token: 0x04002EE6 RID: 12006
+	private bool d55;
+
+	// Token: 0x04002EE7 RID: 12007
+	private bool d56;
+
+	// Token: 0x04002EE8 RID: 12008
+	private bool d57;
+
+	// Token: 0x04002EE9 RID: 12009
+	private bool d58;
+
+	// Token: 0x04002EEA RID: 12010
+	private bool d59;
+
+	// Token: 0x04002EEB RID: 12011
+	private bool d60;
+
+	// Token: 0x04002EEC RID: 12012
+	private bool d61;
+
+	// Token: 0x04002EED RID: 12013
+	private bool d62;
+
+	// Token: 0x04002EEE RID: 12014
+	private bool d63;
+
+	// Token: 0x04002EEF RID: 12015
+	private bool d64;
+
+	// Token: 0x04002EF0 RID: 12016
+	private bool d65;
+
+	// Token: 0x04002EF1 RID: 12017
+	private bool d66;
+
+	// Token: 0x04002EF2 RID: 12018
+	public static float effectsOFF;
+
+	// Token: 0x04002EF3 RID: 12019
+	public static string perk;
+}
