@@ -423,6 +423,7 @@ public class enscr : MonoBehaviour
 					{
 					TraelHelper.BossesKilled = 1;
 					PlayerPrefs.SetInt("BossesKilledPR", 1);
+					PlayerPrefs.SetInt("1Beaten", 1);
 					st2.BossBeaten1.SetActive(true);
 					DonDestr.ac16 = 1;
 					}
@@ -430,6 +431,7 @@ public class enscr : MonoBehaviour
 					{
 					TraelHelper.BossesKilled = 2;
 					PlayerPrefs.SetInt("BossesKilledPR", 2);
+					PlayerPrefs.SetInt("2Beaten", 1);
 					st2.BossBeaten2.SetActive(true);
 					DonDestr.ac15 = 1;
 					}

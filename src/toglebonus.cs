@@ -153,7 +153,7 @@ public class toglebonus : MonoBehaviour {
 				st2.Catk += atk;
 				// The total is rebuilt as the sum of seven sources, so the bonus counts only once.
 				st2.atk = st2.Catk + st2.Oatk + st2.Watk + st2.Jatk + st2.Hatk + st2.Batk + st2.Fatk;
-				PlayerPrefs.SetInt ("defb", def);
+				PlayerPrefs.SetInt ("atkb", atk);
 			}
 
 			if(def!=0)
@@ -169,7 +169,7 @@ public class toglebonus : MonoBehaviour {
 			if(speed!=0)
 			{
 				st2.Cspeed += speed;
-				st2.stealth = st2.Cspeed + st2.Ospeed + st2.Wspeed + st2.Jspeed + st2.Hspeed + st2.Bspeed + st2.Fspeed;
+				st2.speed = st2.Cspeed + st2.Ospeed + st2.Wspeed + st2.Jspeed + st2.Hspeed + st2.Bspeed + st2.Fspeed;
 				PlayerPrefs.SetInt ("speedb", speed);
 			}
 			if(stealth!=0)
@@ -181,7 +181,7 @@ public class toglebonus : MonoBehaviour {
 			if(dam!=0)
 			{
 				st2.Cdam += dam;
-				dam = st2.Cdam + st2.Odam + st2.WBdam + st2.Jdam + st2.Hdam + st2.Bdam + st2.Fdam;
+				st2.dam = st2.Cdam + st2.Odam + st2.WBdam + st2.Jdam + st2.Hdam + st2.Bdam + st2.Fdam;
 				PlayerPrefs.SetFloat("damb", dam);
 			}
 			alexDisc.text = discr;
