@@ -47,6 +47,20 @@ public static class Host
     public static T[] FindAll<T>() where T : UnityEngine.Object =>
         UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 
+    /// <summary>The first T on root or below it, active or not.</summary>
+    public static T Under<T>(Component root) => Under<T>(root.gameObject);
+    public static T Under<T>(GameObject root)
+    {
+        T here = root.GetComponent<T>();
+        if (here != null) return here;
+        for (int i = 0; i < root.transform.childCount; i++)
+        {
+            T found = Under<T>(root.transform.GetChild(i).gameObject);
+            if (found != null) return found;
+        }
+        return default;
+    }
+
     /// <summary>Scene 0 as the game starts it.</summary>
     public static menuscr Menu()
     {
