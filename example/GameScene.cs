@@ -246,6 +246,7 @@ public static class GameScene
 
         // The travel map: a homeland node, rows a, b and c of nodes 1 to 18 and a boss node 19.
         MapUI = Panel("MapUI", true);
+        Player.MapUI = MapUI;
         Map = Add<TravelParent2>("TravelParent2");
         var parent1 = Add<TravelParent>("TravelParent");
         Map.st1 = parent1.st1 = Helper;

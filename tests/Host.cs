@@ -47,6 +47,9 @@ public static class Host
     public static T[] FindAll<T>() where T : UnityEngine.Object =>
         UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 
+    public static System.Collections.Generic.IEnumerable<Transform> Children(Transform t) =>
+        Enumerable.Range(0, t.childCount).Select(t.GetChild);
+
     /// <summary>The first T on root or below it, active or not.</summary>
     public static T Under<T>(Component root) => Under<T>(root.gameObject);
     public static T Under<T>(GameObject root)
