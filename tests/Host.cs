@@ -15,10 +15,12 @@ using Xunit;
 /// </summary>
 public static class Host
 {
-    public static void Fresh()
+    public static void Fresh() { PlayerPrefs.DeleteAll(); Restart(); }
+
+    /// <summary>A new launch that keeps the saved prefs, as a prefs file would.</summary>
+    public static void Restart()
     {
         Engine.Reset();
-        PlayerPrefs.DeleteAll();
         foreach (Type t in typeof(MyChar2).Assembly.GetTypes())
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
