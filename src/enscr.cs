@@ -409,7 +409,7 @@ public class enscr : MonoBehaviour
 				TraelHelper.RoomEn.Remove(gameObject);
 				Destroy(gameObject);
 			}
-			if (hp <= 0)
+			if (hp <= 0 && dead != 1)
 			{
 				st2.ChanceToBlockTXT.text = "";
 				st2.ChanceToHitTXT.text = "";
