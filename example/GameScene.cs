@@ -378,6 +378,7 @@ public static class GameScene
         }
         var omsk = Add<OmskStuff>("OmskStuff", null, true, HomeWinter + new Vector3(6, 0.26f, 15));
         omsk.st2 = Player; omsk.tier1 = true; omsk.items1 = new[] { Items[0], Items[1] };
+        omsk.OmskBird = Obj("OmskBird", omsk.transform);
         Fill(omsk);
         var books = Add<BookLottery>("BookLottery", null, true, HomeWinter + new Vector3(-6, 0, 20));
         books.books = Enumerable.Range(0, 3).Select(i => Obj("Book" + i, books.transform)).ToArray();
@@ -406,6 +407,7 @@ public static class GameScene
     static GameObject Pickup(string name, System.Action<RegenPrice> set) => Prefab(name, g =>
     {
         g.tag = "regen";
+        g.AddComponent<Rigidbody>().isKinematic = true;   // a chest's push moves it only where the engine has gravity
         var r = g.AddComponent<RegenPrice>();
         set(r);
         Fill(r, g.transform);
