@@ -22,6 +22,7 @@ public static class GameScene
     public static GameObject MapUI, Bush, Ground, Dog, Trader, Well, Altar;
     public static GameObject Enemy, Shooter, MiniBoss, Chest, Parcel, Rouble, HpPickup, Cigar;
     public static GameObject[] Bosses, Items, SkillButtons;
+    public static GameObject Firearm, SkillPickup;
     public static Dictionary<string, GameObject> Pickups;
     public static placeHolder[] Slots;
     public static CollectMagic Collector;
@@ -164,6 +165,23 @@ public static class GameScene
         Player.slot1P = Slots[0];
         Player.slot1 = Slots[0].transform;
         Player.SR = Obj("ShootRadius", charGO.transform).transform;
+        Firearm = Prefab("Ak47Pickup", g =>
+        {
+            var m = g.AddComponent<magcollect>();
+            m.firearm = true; m.number = 13; m.Range = 7; m.Dam = 5; m.emk = 0.2f; m.price = 12;
+            m.btnToinst = SkillButtons.First(b => b.name == "pistol");
+            m.thsimg = Asset<Sprite>("Ak47");
+            Fill(m, g.transform);
+        });
+        SkillPickup = Prefab("BerserkScroll", g =>
+        {
+            g.tag = "magic";
+            var m = g.AddComponent<magcollect>();
+            m.number = 2;
+            m.btnToinst = SkillButtons.First(b => b.name == "berserk");
+            m.thsspr = Asset<Sprite>("berserkIcon");
+            Fill(m, g.transform);
+        });
 
         // Prefabs the scripts instantiate.
         Rouble = Pickup("Rouble", r => { r.rubl = true; r.price = 20; });
@@ -451,6 +469,7 @@ public static class GameScene
     static GameObject[] MakeSkillButtons()
     {
         GameObject bullet = Prefab("Bullet", g => { var b = g.AddComponent<BulletScr>(); b.speed = 0.5f; Fill(b, g.transform); });
+        GameObject shell = Prefab("Shell", g => { var b = g.AddComponent<BulletScr>(); b.speed = 0.3f; b.damage = 50; Fill(b, g.transform); });
         GameObject Skill<T>(string name, System.Action<T> set) where T : MonoBehaviour => Prefab(name, g =>
         {
             g.AddComponent<Button>();
@@ -473,7 +492,7 @@ public static class GameScene
             Skill<ChargeBtn>("charge", b => { }),
             Skill<FearBtn>("fear", b => { }),
             Skill<FrenzyBtn>("frenzy", b => b.price = 20),
-            Skill<grenadeScr>("grenade", b => { b.price = 10; b.bullet = bullet; }),
+            Skill<grenadeScr>("grenade", b => { b.price = 10; b.bullet = shell; }),
             Skill<IntimidateBtn>("intimidate", b => b.price = 5),
             Skill<InvisBtn>("invis", b => b.price = 20),
             Skill<SweepBtn>("sweep", b => b.price = 10),

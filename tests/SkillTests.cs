@@ -1,0 +1,256 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static FightTests;
+using static Host;
+
+public class SkillTests
+{
+    public SkillTests() => Fresh();
+
+    static T Button<T>(string name) where T : Component
+    {
+        GameObject b = Object.Instantiate(GameScene.SkillButtons.Single(s => s.name == name), Vector3.zero, Quaternion.identity);
+        b.transform.SetParent(GameScene.MagicCanvas);
+        return b.GetComponent<T>();
+    }
+
+    static Image Fill(Component skill) => skill.GetComponent<Image>();
+
+    [Fact]
+    public void BuffSkillsPaySetTheirModifiersAndMyChar2RevertsThemAfterTheirTime()
+    {
+        MyChar2 me = NewRun("Fighter");
+        TraelHelper.score = 200;
+        FrenzyBtn frenzy = Find<FrenzyBtn>();
+        Frames(1);
+        frenzy.pressed();
+        Assert.Equal(180, TraelHelper.score);
+        Assert.True(me.Frenzy.activeSelf);
+        Frames(1);
+        Assert.Equal(1.5f, me.dam);
+        Assert.Equal(12, me.speed);
+        Assert.Equal("DAM *1.5", me.debuffTXT.text);
+        Assert.Equal(Color.green, me.debuffTXT.color);
+        Frames(9, 0.5f);
+        Assert.Equal(1, me.dam);
+        Assert.Equal(10, me.speed);
+        Assert.False(me.Frenzy.activeSelf);
+
+        BerserkBtn berserk = Button<BerserkBtn>("berserk");
+        Frames(1);
+        berserk.pressed();
+        Frames(1);
+        Assert.Equal(150, TraelHelper.score);
+        Assert.Equal(11 * 0.1f, me.atk, 3);
+        Assert.True(me.Yarost.activeSelf);
+        Assert.Equal("DAM *2", me.debuffTXT.text);
+        Frames(17, 0.5f);
+        Assert.Equal(11, me.atk);
+        Assert.False(me.Yarost.activeSelf);
+
+        StoneSkin stone = Button<StoneSkin>("stoneskin");
+        Frames(1);
+        stone.pressed();
+        Frames(1);
+        Assert.Equal(20, me.def);
+        Assert.True(me.Kamen.activeSelf);
+        Frames(9, 0.5f);
+        Assert.Equal(10, me.def);
+
+        InvisBtn invis = Button<InvisBtn>("invis");
+        Frames(1);
+        invis.pressed();
+        Frames(1);
+        Assert.Equal(4, me.steModif);
+        Assert.Equal(me.Cstealth + 4, me.stealth);
+        Assert.True(me.KGBist.activeSelf);
+        Frames(9, 0.5f);
+        Assert.Equal(1, me.steModif);
+        Assert.False(me.KGBist.activeSelf);
+
+        SweepBtn sweep = Button<SweepBtn>("sweep");
+        Frames(1);
+        sweep.pressed();
+        Assert.True(me.stunatk && me.garantatk);
+        Assert.Equal(12, me.atk);
+        Frames(5, 0.5f);
+        Assert.False(me.stunatk || me.garantatk);
+        Assert.Equal(11, me.atk);
+        Assert.False(me.VjbanE.activeSelf);
+
+        enscr a = Foe(me, new Vector3(2, 0, 4)), b = Foe(me, new Vector3(-2, 0, 4));
+        MassDamageBtn anarchy = Button<MassDamageBtn>("anarchy");
+        Frames(1);
+        float score = TraelHelper.score;
+        anarchy.pressed();
+        Assert.Equal(10 - 10 / 3f, a.hp, 3);
+        Assert.Equal(10 - 10 / 3f, b.hp, 3);
+        Assert.Equal(score - 10, TraelHelper.score);
+        anarchy.anarchy = false;
+        anarchy.democracy = anarchy.fear = anarchy.pacifism = true;
+        anarchy.pressed();
+        Assert.True(a.stuned && a.fear && b.stuned && b.fear);
+        Assert.Equal(1, a.dam);
+
+        TraelHelper.score = 10;
+        Frames(1);
+        Assert.Equal(0, Fill(frenzy).fillAmount);
+        Assert.False(frenzy.thsbtn.interactable);
+        TraelHelper.score = 100;
+        Frames(2, 0.5f);
+        Assert.Equal(0.1f, Fill(frenzy).fillAmount, 3);
+        Frames(20, 0.5f);
+        Assert.Equal(1, Fill(frenzy).fillAmount);
+        Assert.True(frenzy.thsbtn.interactable);
+    }
+
+    [Fact]
+    public void TargetedSkillsAimWithTheCursorAndActOnTheClickedEnemy()
+    {
+        MyChar2 me = NewRun("Vor");
+        enscr foe = Foe(me, new Vector3(2, 0, 0));
+        Vector3 onFoe = new Vector3(2, 0, 0), onGround = new Vector3(-3, 5, 0);
+        TraelHelper.score = 100;
+        FearBtn fear = Button<FearBtn>("fear");
+        IntimidateBtn intimidate = Button<IntimidateBtn>("intimidate");
+        ChargeBtn charge = Button<ChargeBtn>("charge");
+        grenadeScr grenade = Button<grenadeScr>("grenade");
+        BlinkBtn blink = Button<BlinkBtn>("blink");
+        Frames(1);
+
+        fear.pressed();
+        Assert.Equal("curstrgt", Cursor.current.name);
+        Input.Click(1, onFoe);
+        Frames(1);
+        Assert.False(fear.slct);
+        Assert.Equal("cursnrm", Cursor.current.name);
+        Assert.False(foe.fear);
+        fear.pressed();
+        Input.Click(0, onFoe);
+        Frames(1);
+        Assert.True(foe.fear);
+        Assert.Equal(0, fear.thsimag.fillAmount, 2);
+        Assert.False(fear.thsbtn.interactable);
+
+        float atk = foe.atk;
+        intimidate.pressed();
+        Input.Click(0, onFoe);
+        Frames(1);
+        Assert.Equal(atk - 23, foe.atk);
+        Assert.True(foe.intimidated);
+        Frames(18, 0.5f);
+        Assert.Equal(atk, foe.atk);
+        Assert.False(foe.intimidated);
+
+        grenade.pressed();
+        foe.transform.position = me.transform.position + new Vector3(2, -0.26f, 0);
+        Input.Click(0, onFoe);
+        Frames(1);
+        Assert.Equal(90, TraelHelper.score);
+        BulletScr shell = Find<BulletScr>();
+        Assert.Same(foe.gameObject, shell.target);
+        float hp = foe.hp;
+        for (int i = 0; i < 20 && shell != null; i++) Frames(1);
+        Assert.Equal(hp - 5, foe.hp);
+
+        charge.pressed();
+        foe.transform.position = me.transform.position + new Vector3(2, -0.26f, 0);
+        Input.Click(0, onFoe);
+        Frames(1);
+        Assert.Equal(foe.transform.position.x, me.transform.position.x, 1);
+
+        blink.pressed();
+        Input.Click(0, onGround);
+        Frames(2);
+        Assert.Equal(new Vector3(-3.3f, -5.74f, 1), me.transform.position);
+        Assert.False(blink.slct);
+        Frames(2, 0.5f);
+        Assert.Equal(0.3f + 0.3f / 60, blink.thsimag.fillAmount, 2);
+    }
+
+    [Fact]
+    public void TheFirearmShootsHomingBulletsSpendsAmmoReloadsAndIsSwappedAtAPickup()
+    {
+        MyChar2 me = NewRun("Strelok");
+        BowBtn gun = Find<BowBtn>();
+        Assert.Same(gun, me.st356);
+        enscr foe = Foe(me, new Vector3(3, 0, 3)), other = Foe(me, new Vector3(-1, 0, 3)), far = Foe(me, new Vector3(3, 0, 12));
+        foreach (enscr e in new[] { foe, other, far }) e.maxhp = e.hp = 100;
+        Frames(1);
+        Input.Click(0, new Vector3(2, -1, 0));
+        Frames(1);
+        Assert.Equal(2, FindAll<BulletScr>().Length);
+        Assert.Equal(0.5f, gun.thsimag.fillAmount);
+        Assert.True(foe.loudsound && other.loudsound && !far.loudsound);
+        Assert.True(MyChar2.babah);
+        for (int i = 0; i < 20 && FindAll<BulletScr>().Length > 0; i++) Frames(1);
+        Assert.Equal(98, foe.hp);
+        Assert.Equal(98, other.hp);
+
+        Input.Click(0, new Vector3(2, -1, 0));
+        Frames(1);
+        Assert.Equal(0, gun.thsimag.fillAmount);
+        Frames(1);
+        Assert.True(me.FireArmTXT.enabled);
+        Assert.False(gun.thsbtn.interactable);
+        Input.Click(0, new Vector3(2, -1, 0));
+        Frames(1);
+        Assert.Equal(2, FindAll<BulletScr>().Length);
+        Frames(20, 0.5f);
+        Assert.Equal(1, gun.thsimag.fillAmount);
+
+        GameObject pickup = Object.Instantiate(GameScene.Firearm, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
+        Frames(2);
+        Assert.True(me.firearmed);
+        Assert.True(me.itemfound.activeSelf);
+        Assert.Equal("12", me.pricetosell.text);
+        Assert.Equal("6\n7\n5", me.nextstats.text);
+        me.Equip();
+        Frames(2);
+        Assert.True(pickup == null);
+        Assert.True(gun == null);
+        Assert.Equal(15, GameScene.Slots[0].spellnumber);
+        Assert.Equal(13, PlayerPrefs.GetFloat("Ak47Pickup(Clone)"));
+        Assert.Equal(GameScene.Slots[0].transform.position, me.st356.transform.position);
+
+        float roubles = me.rubli;
+        pickup = Object.Instantiate(GameScene.Firearm, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
+        Frames(2);
+        me.Trash();
+        Frames(2);
+        Assert.True(pickup == null);
+        Assert.Equal(roubles + 12, me.rubli);
+        Assert.False(me.firearmed);
+    }
+
+    [Fact]
+    public void AMagicPickupGoesIntoTheChosenSlotAndSlotsAnswerOnlyWhileChoosing()
+    {
+        MyChar2 me = NewRun("Vor");
+        Frames(1);
+        Assert.False(GameScene.Slots[2].thsbtn.raycastTarget);
+        GameObject scroll = Object.Instantiate(GameScene.SkillPickup, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
+        Frames(2);
+        CollectMagic collector = GameScene.Collector;
+        Assert.True(collector.slct);
+        Assert.Same(scroll, collector.thsitem);
+        Assert.Equal("berserkIcon", collector.thsimg.sprite.name);
+        Assert.True(GameScene.Slots[2].thsbtn.raycastTarget);
+        Assert.True(GameScene.Slots[2].thstxt.enabled);
+
+        GameScene.Slots[2].b2();
+        Frames(1);
+        Assert.True(scroll == null);
+        Assert.False(collector.slct);
+        Assert.Equal(2, PlayerPrefs.GetFloat("Slot2"));
+        Assert.Equal(2, GameScene.Slots[2].spellnumber);
+        BerserkBtn placed = Find<BerserkBtn>();
+        Assert.Equal(GameScene.Slots[2].transform.position, placed.transform.position);
+        Assert.Same(GameScene.MagicCanvas, placed.transform.parent);
+        Frames(1);
+        Assert.False(GameScene.Slots[2].thsbtn.raycastTarget);
+        Assert.False(GameScene.Slots[2].thsanim.enabled);
+    }
+}
