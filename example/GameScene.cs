@@ -44,7 +44,6 @@ public static class GameScene
     public static void Build()
     {
         Canvas = Obj("Canvas").transform;
-        Transform prefabs = null;
         var cam = Add<Camera>("Main Camera", null, true, new Vector3(0, 10, 0));
         cam.tag = "MainCamera";
         cam.transform.rotation = Quaternion.Euler(90, 0, 0);

@@ -18,6 +18,21 @@ public static class Program
 
     static void Frames(int n) { for (int i = 0; i < n && !Engine.HasQuit; i++) Engine.Frame(); }
 
+    /// <summary>Holds the stick toward target, a frame at a time, until done or the frames run out.</summary>
+    static void Walk(Func<Vector3> target, Func<bool> done, int frames, Action each = null)
+    {
+        for (int i = 0; i < frames && !done(); i++)
+        {
+            Vector3 d = target() - GameScene.Player.transform.position;
+            Input.SetAxis("Horizontal", Math.Clamp(d.x * 4, -1f, 1f));
+            Input.SetAxis("Vertical", Math.Clamp(d.z * 4, -1f, 1f));
+            Engine.Frame();
+            each?.Invoke();
+        }
+        Input.SetAxis("Horizontal", 0);
+        Input.SetAxis("Vertical", 0);
+    }
+
     public static int Main(string[] args)
     {
         if (args.Length > 0) PlayerPrefs.UseFile(args[0]);
@@ -52,7 +67,12 @@ public static class Program
             string kind = node.homeland ? "homeland" : node.EnB ? "enemy room" : node.ShopB ? "shop" : node.TreasureB ? "treasure" : node.QuestionB ? "question" : node.miniBossB ? "mini-boss" : "node";
             Console.WriteLine($"Pressed {node.name}{node.row} ({kind}): room {GameScene.Helper.roomnum}, {TraelHelper.RoomEn.Count} enemies, player at {me.transform.position}");
             Frames(1);
-            if (TraelHelper.RoomEn.Count == 0) { me.transform.position = TraelHelper.roompos + new Vector3(-3.1f, 0.5f, 9.5f); Frames(3); }
+            if (TraelHelper.RoomEn.Count == 0)
+            {
+                Walk(() => GameScene.Bird.transform.position, () => WingedDoomScr.nearbird, 1200);
+                Frames(2);
+                Console.WriteLine($"Reached the bird: map {(GameScene.MapUI.activeSelf ? "open" : "closed")}");
+            }
         }
 
         GameObject foe = TraelHelper.RoomEn.FirstOrDefault();
@@ -60,18 +80,14 @@ public static class Program
         {
             var en = foe.GetComponent<enscr>();
             Console.WriteLine($"Walking to {foe.name} (hp {en.hp}, atk {en.atk}, def {en.def})");
-            for (int i = 0; i < 600 && foe != null && me.hp > 0; i++)
+            float foeHp = en.hp, myHp = me.hp;
+            Walk(() => foe.transform.position, () => foe == null || me.hp <= 0, 900, () =>
             {
-                Vector3 d = foe.transform.position - me.transform.position;
-                Input.SetAxis("Horizontal", Math.Clamp(d.x, -1f, 1f));
-                Input.SetAxis("Vertical", Math.Clamp(d.z, -1f, 1f));
-                float before = en.hp, hp = me.hp;
-                Engine.Frame();
-                if (foe != null && (en.hp != before || me.hp != hp))
+                if (foe != null && (en.hp != foeHp || me.hp != myHp))
                     Console.WriteLine($"  hit: enemy hp {en.hp}, player hp {me.hp}, chance to hit {me.ChanceToHitTXT.text}");
-            }
-            Input.SetAxis("Horizontal", 0);
-            Input.SetAxis("Vertical", 0);
+                foeHp = en.hp;
+                myHp = me.hp;
+            });
             Frames(3);
             Console.WriteLine($"After the fight: score {TraelHelper.score}, experience {me.expcur}, glory {me.Aslava}, player hp {me.hp}");
         }

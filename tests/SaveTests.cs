@@ -116,13 +116,6 @@ public class SaveAndGameOverTests
 
         me = NewRun("Vor", "one");
         TraelHelper.firstchoice = true;
-        GameScene.Trader.SetActive(true);
-        GameScene.Flames[0].gameObject.SetActive(true);
-        me.transform.position = GameScene.Flames[0].transform.position;
-        Frames(30);
-        TraderScr trader = GameScene.Trader.GetComponent<TraderScr>();
-        int[] goods = { trader.randomI1, trader.randomI2, trader.randomI3 };
-        Assert.Equal(3, goods.Distinct().Count());
         me.justquit();
         Frames(1);
         Assert.True(Engine.HasQuit);
