@@ -1,10 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): objects, game objects, components and transforms,
 // with Unity's null rule, delayed destroy and Instantiate's copy of a hierarchy.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
