@@ -69,6 +69,10 @@ public class BlinkBtn : MonoBehaviour
             
             thsbtn.interactable = false;
         }
+        if (thsimag.fillAmount == 1 && TraelHelper.score >= price)
+        {
+            thsbtn.interactable = true;
+        }
 
 
         // When score is below price, the fill is held at 0 every frame and the skill never

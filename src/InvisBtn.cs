@@ -24,6 +24,7 @@ public class InvisBtn : MonoBehaviour
     public void pressed()
     {
         SkillTimer.normste = 4f;
+        SkillTimer.normspd = 4f;
         thsimag.fillAmount = 0;
         st2.steModif += 3;
         // Stealth is the sum of every gear part plus the modifier; any new stealth source must be

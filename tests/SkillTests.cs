@@ -23,10 +23,24 @@ public class SkillTests
     {
         MyChar2 me = NewRun("Fighter");
         TraelHelper.score = 200;
+        InvisBtn invis = Button<InvisBtn>("invis");
+        Frames(1);
+        invis.pressed();
+        Frames(1);
+        Assert.Equal(4, me.steModif);
+        Assert.Equal(me.Cstealth + 4, me.stealth);
+        Assert.True(me.KGBist.activeSelf);
+        Frames(6, 0.5f);
+        Assert.Equal(12, me.speed);
+        Frames(3, 0.5f);
+        Assert.Equal(1, me.steModif);
+        Assert.Equal(10, me.speed);
+        Assert.False(me.KGBist.activeSelf);
+
         FrenzyBtn frenzy = Find<FrenzyBtn>();
         Frames(1);
         frenzy.pressed();
-        Assert.Equal(180, TraelHelper.score);
+        Assert.Equal(160, TraelHelper.score);
         Assert.True(me.Frenzy.activeSelf);
         Frames(1);
         Assert.Equal(1.5f, me.dam);
@@ -42,7 +56,7 @@ public class SkillTests
         Frames(1);
         berserk.pressed();
         Frames(1);
-        Assert.Equal(150, TraelHelper.score);
+        Assert.Equal(130, TraelHelper.score);
         Assert.Equal(11 * 0.1f, me.atk, 3);
         Assert.True(me.Yarost.activeSelf);
         Assert.Equal("DAM *2", me.debuffTXT.text);
@@ -58,17 +72,6 @@ public class SkillTests
         Assert.True(me.Kamen.activeSelf);
         Frames(9, 0.5f);
         Assert.Equal(10, me.def);
-
-        InvisBtn invis = Button<InvisBtn>("invis");
-        Frames(1);
-        invis.pressed();
-        Frames(1);
-        Assert.Equal(4, me.steModif);
-        Assert.Equal(me.Cstealth + 4, me.stealth);
-        Assert.True(me.KGBist.activeSelf);
-        Frames(9, 0.5f);
-        Assert.Equal(1, me.steModif);
-        Assert.False(me.KGBist.activeSelf);
 
         SweepBtn sweep = Button<SweepBtn>("sweep");
         Frames(1);
@@ -168,6 +171,12 @@ public class SkillTests
         Assert.False(blink.slct);
         Frames(2, 0.5f);
         Assert.Equal(0.3f + 0.3f / 60, blink.thsimag.fillAmount, 2);
+        Frames(5, 0.5f);
+        Assert.True(blink.thsbtn.interactable);
+        blink.pressed();
+        Input.Click(0, onGround + new Vector3(2, 0, 0));
+        Frames(1);
+        Assert.Equal(-1.3f, me.transform.position.x, 3);
     }
 
     [Fact]
