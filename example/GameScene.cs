@@ -20,9 +20,11 @@ public static class GameScene
     public static List<TravelScr> Nodes;
     public static TravelScr Home;
     public static GameObject MapUI, Bush, Ground, Dog, Trader, Well, Altar;
-    public static GameObject Enemy, Shooter, MiniBoss, Chest, Parcel, Rouble, HpPickup, Cigar;
-    public static GameObject[] Bosses, Items, SkillButtons;
-    public static GameObject Firearm, SkillPickup;
+    public static GameObject Enemy, Shooter, Shouter, Blinder, MiniBoss, Chest, Parcel, Rouble, HpPickup, Cigar;
+    public static GameObject[] Bosses, Items, Drops, SkillButtons;
+    public static GameObject Firearm, Lottery;
+    public static Dictionary<string, GameObject> Scrolls;
+    public static MassDamageBtn[] MassDamage;
     public static Dictionary<string, GameObject> Pickups;
     public static placeHolder[] Slots;
     public static CollectMagic Collector;
@@ -66,6 +68,7 @@ public static class GameScene
         Player.vorS = Asset<Material>("vor");
         Player.strelokS = Asset<Material>("strelok");
         Player.boxerS = Asset<Material>("boxer");
+        Player.atkModif = Player.defModif = Player.spdModif = Player.steModif = Player.damModif = 1;
         Player.st1 = Helper;
         Helper.st2 = Player;
         pseudo.st2 = Player;
@@ -154,7 +157,7 @@ public static class GameScene
             slot.thsanim = slot.gameObject.AddComponent<Animator>();
             slot.thstxt = T("SlotText" + i, slot.transform);
             slot.magicCanv = Player.magcanv;
-            string[] names = { "mauzer", "berserk", "blink", "charge", "fear", "frenzy", "grenade", "intimidate", "invis", "pistol", "shotgun", "sweep", "stoneskin" };
+            string[] names = { "mauzer", "berserk", "blink", "charge", "fear", "frenzy", "grenade", "intimidate", "invis", "pistol", "shotgun", "sweep", "stoneskin", "Ak47" };
             foreach (string n in names)
                 typeof(placeHolder).GetField(n).SetValue(slot, SkillButtons.First(b => b.name == n));
             Fill(slot);
@@ -167,20 +170,23 @@ public static class GameScene
         Firearm = Prefab("Ak47Pickup", g =>
         {
             var m = g.AddComponent<magcollect>();
-            m.firearm = true; m.number = 13; m.Range = 7; m.Dam = 5; m.emk = 0.2f; m.price = 12;
-            m.btnToinst = SkillButtons.First(b => b.name == "pistol");
+            m.firearm = true; m.number = 13; m.Range = 7; m.Dam = 25; m.emk = 0.2f; m.price = 12;
+            m.btnToinst = SkillButtons.First(b => b.name == "Ak47");
             m.thsimg = Asset<Sprite>("Ak47");
             Fill(m, g.transform);
         });
-        SkillPickup = Prefab("BerserkScroll", g =>
-        {
-            g.tag = "magic";
-            var m = g.AddComponent<magcollect>();
-            m.number = 2;
-            m.btnToinst = SkillButtons.First(b => b.name == "berserk");
-            m.thsspr = Asset<Sprite>("berserkIcon");
-            Fill(m, g.transform);
-        });
+        // Scroll pickups, one per skill, with the number placeHolder restores it by.
+        Scrolls = new Dictionary<string, GameObject>();
+        foreach (var (skill, number) in new[] { ("berserk", 2), ("charge", 4), ("fear", 5), ("grenade", 7), ("intimidate", 8), ("stoneskin", 13) })
+            Scrolls[skill] = Prefab(skill + "Scroll", g =>
+            {
+                g.tag = "magic";
+                var m = g.AddComponent<magcollect>();
+                m.number = number;
+                m.btnToinst = SkillButtons.First(b => b.name == skill);
+                m.thsspr = Asset<Sprite>(skill + "Icon");
+                Fill(m, g.transform);
+            });
 
         // Prefabs the scripts instantiate.
         Rouble = Pickup("Rouble", r => { r.rubl = true; r.price = 20; });
@@ -193,25 +199,39 @@ public static class GameScene
             ["DefPickup"] = Pickup("DefPickup", r => { r.defup = true; r.price = 1; }),
             ["DamPickup"] = Pickup("DamPickup", r => { r.damup = true; r.price = 1; }),
         };
+        System.Action<itemscr> cap = i => { i.atk = 2; i.def = 1; i.price = 10; }, shovel = i => { i.atk = 3; i.dam = 2; i.price = 20; };
         Items = new[]
         {
-            Item("Cap", "Headwear", 4, i => { i.atk = 2; i.def = 1; i.price = 10; }),
+            Item("Cap", "Headwear", 4, cap),
             Item("Shirt", "Body", 3, i => { i.def = 3; i.maxhp = 5; i.price = 15; }),
-            Item("Shovel", "Weapon", 2, i => { i.atk = 3; i.dam = 2; i.price = 20; }),
+            Item("Shovel", "Weapon", 2, shovel),
             Item("Boots", "Obuv", 5, i => { i.speed = 1; i.price = 8; }),
             Item("Badge", "Jewelry", 30, i => { i.perkNomer = 16; i.price = 50; }),
         };
-        GameObject enemyBullet = Prefab("EnemyBullet", g => Fill(g.AddComponent<EnBulletScr>(), g.transform).bullet = true);
-        enemyBullet.GetComponent<EnBulletScr>().speed = 0.2f;
-        Enemy = EnemyPrefab("Drunkard", e => { });
-        Shooter = EnemyPrefab("Hunter", e =>
+        // What enemies drop comes locked, to be unlocked for score.
+        Drops = new[]
+        {
+            Item("Cap", "Headwear", 4, i => { cap(i); i.opened = 0; i.unlockPrice = 5; }),
+            Item("Shovel", "Weapon", 2, i => { shovel(i); i.opened = 0; i.unlockPrice = 10; }),
+        };
+        GameObject ShooterPrefab(string name, System.Action<EnBulletScr> kind) => EnemyPrefab(name, e =>
         {
             e.shooterDistance = 3;
             var shoot = e.gameObject.AddComponent<EnShoot>();
             shoot.st2 = e;
-            shoot.bullet = enemyBullet;
+            shoot.bullet = Prefab(name + "Bullet", g =>
+            {
+                var b = g.AddComponent<EnBulletScr>();
+                b.speed = 0.2f;
+                kind(b);
+                Fill(b, g.transform);
+            });
             Fill(shoot, e.transform);
         });
+        Enemy = EnemyPrefab("Drunkard", e => { });
+        Shooter = ShooterPrefab("Hunter", b => b.bullet = true);
+        Shouter = ShooterPrefab("Shouter", b => b.intimidate = true);
+        Blinder = ShooterPrefab("Blinder", b => b.slepovuha = true);
         MiniBoss = EnemyPrefab("Brigadier", e => { e.miniboss = true; e.maxhp = e.hp = 30; });
         Bosses = Enumerable.Range(1, 4).Select(n => EnemyPrefab("Boss" + n, e => { e.boss = true; e.bossFL = n; e.maxhp = e.hp = 40; })).ToArray();
         Chest = Prefab("Sunduk", g =>
@@ -260,6 +280,14 @@ public static class GameScene
         Well = MakeWell(QuestPlace + new Vector3(0, 0.26f, 13));
         Altar = MakeAltar(QuestPlace + new Vector3(3, 0.26f, 13));
         Trader = MakeTrader(TradePlace + new Vector3(0, 0.26f, 13));
+        Lottery = Obj("Library", null, false, QuestPlace + new Vector3(-3, 0, 13));
+        var books = Add<BookLottery>("BookLottery", Lottery.transform);
+        books.books = new[] { "charge", "fear", "stoneskin" }.Select((skill, k) =>
+        {
+            GameObject book = Object.Instantiate(Scrolls[skill], Lottery.transform.position + new Vector3(-1 + k, 0.26f, 0), Quaternion.identity);
+            book.transform.SetParent(books.transform);
+            return book;
+        }).ToArray();
 
         // The travel map: a homeland node, rows a, b and c of nodes 1 to 18 and a boss node 19.
         MapUI = Panel("MapUI", true);
@@ -283,7 +311,7 @@ public static class GameScene
             n.row = row; n.nomer = nomer; n.way = "main";
             n.st1 = Helper; n.st2 = Player; n.st3 = Map; n.st9 = pseudo;
             n.Player = charGO; n.MapUI = MapUI; n.itembox = Parcel;
-            n.EnemToAdd = new[] { Enemy, Shooter };
+            n.EnemToAdd = new[] { Enemy, Shooter, Shouter, Blinder };
             n.MiniBossesToAdd1 = n.MiniBossesToAdd2 = new[] { MiniBoss };
             n.BossesToAdd = Bosses;
             n.NumberOfEnemies = 2;
@@ -292,7 +320,7 @@ public static class GameScene
             n.HomeWinter = homes[0]; n.HomeSummer = homes[1]; n.HomeOffSeas = homes[2]; n.HomeFrozen = homes[3];
             n.EmptyTreas = treasure; n.EmptyQuest = quest; n.EmptyTrade = trade; n.EmptyBoss = bossPlace;
             n.TreasInterior = treasInterior;
-            n.QuestionToAdd = new[] { Well, Altar };
+            n.QuestionToAdd = new[] { Well, Altar, Lottery };
             n.TraderToAdd = new[] { Trader };
             n.enem = enem; n.boss = boss; n.minboss = minboss; n.Shop = shop; n.Question = question; n.chest = chest; n.cross = Cross; n.crystal = crystal;
             Fill(n);
@@ -340,7 +368,7 @@ public static class GameScene
             Flame("egorka", 1, 0, t => t.atk = 2),
             Flame("drunk", 2, 1, t => t.dam = 1.5f),
             Flame("runner", 3, 2, t => t.speed = 2),
-            Flame("divmir", 4, 3, t => { t.DIVMIR = 1; t.divmir = true; }),
+            Flame("divnmir", 4, 3, t => { t.DIVMIR = 1; t.divmir = true; }),
             Flame("kulaki", 5, 4, t => t.KULAKI = 1),
             Flame("noir", 6, 5, t => t.NOIR = 1),
         };
@@ -359,11 +387,24 @@ public static class GameScene
             u.thsbtn = u.gameObject.AddComponent<Button>();
             u.points = T(n + "Points", u.transform);
             u.discrE = n + " upgrade"; u.discrS = n + " улучшение";
+            u.chargeGB = Scrolls["charge"]; u.unijGB = Scrolls["intimidate"]; u.berserkGB = Scrolls["berserk"];
+            u.fearGB = Scrolls["fear"]; u.stoneSkinGB = Scrolls["stoneskin"]; u.FlashBombGB = Scrolls["grenade"];
             return Fill(u);
         }).ToArray();
         var atkPlus = Add<AtkPlus>("AtkPlus", Player.shopgb.transform);
         atkPlus.thsbtn = atkPlus.gameObject.AddComponent<Button>();
         atkPlus.price = 20; atkPlus.atkP = 1; atkPlus.hpP = 5;
+        var atkForRoubles = Add<AtkPlus>("AtkPlusRoubles", Player.shopgb.transform);
+        atkForRoubles.thsbtn = atkForRoubles.gameObject.AddComponent<Button>();
+        atkForRoubles.kapitalist = true; atkForRoubles.rubliP = -10; atkForRoubles.atkP = 1;
+        MassDamage = new[] { ("anarchy", 5), ("democracy", 3), ("fear", 3), ("pacifism", 2) }.Select(mode =>
+        {
+            var m = Add<MassDamageBtn>("MassDamage_" + mode.Item1, Canvas);
+            m.gameObject.AddComponent<Button>();
+            typeof(MassDamageBtn).GetField(mode.Item1).SetValue(m, true);
+            m.price = mode.Item2;
+            return m;
+        }).ToArray();
         var perksPlus = Add<PerksPlus>("PerksPlus", Player.shopgb.transform);
         perksPlus.thsbtn = perksPlus.gameObject.AddComponent<Button>();
         Fame = Add<LockParent>("FameBar", Canvas);
@@ -397,8 +438,6 @@ public static class GameScene
         omsk.st2 = Player; omsk.tier1 = true; omsk.items1 = new[] { Items[0], Items[1] };
         omsk.OmskBird = Obj("OmskBird", omsk.transform);
         Fill(omsk);
-        var books = Add<BookLottery>("BookLottery", null, true, HomeWinter + new Vector3(-6, 0, 20));
-        books.books = Enumerable.Range(0, 3).Select(i => Obj("Book" + i, books.transform)).ToArray();
         var deco = Add<randomscale>("Grass", null, true, HomeWinter + new Vector3(0, 0, 25));
         deco.miv = 0.1f; deco.mav = 0.5f;
         var sound = Add<randomSound>("Birds", null, true, HomeWinter + new Vector3(0, 0, 25));
@@ -458,7 +497,7 @@ public static class GameScene
         e.atk = 10; e.def = 8; e.dam = 2; e.maxhp = e.hp = 10; e.speed = 2; e.price = 10; e.stfchance = 10;
         e.regenGB = HpPickup;
         e.rublprefab = Rouble;
-        e.stf = new[] { Items[0], Items[2] };
+        e.stf = Drops;
         e.DeathSound = new[] { Obj("DeathSound", g.transform, false) };
         e.alarmS = Asset<Sprite>("alarm"); e.emptyS = Asset<Sprite>("empty");
         set(e);
@@ -468,6 +507,7 @@ public static class GameScene
     static GameObject[] MakeSkillButtons()
     {
         GameObject bullet = Prefab("Bullet", g => { var b = g.AddComponent<BulletScr>(); b.speed = 0.5f; Fill(b, g.transform); });
+        GameObject flash = Prefab("FlashBullet", g => { var b = g.AddComponent<BulletScr>(); b.speed = 0.5f; b.slepovuha = true; Fill(b, g.transform); });
         GameObject shell = Prefab("Shell", g => { var b = g.AddComponent<BulletScr>(); b.speed = 0.3f; b.damage = 50; Fill(b, g.transform); });
         GameObject Skill<T>(string name, System.Action<T> set) where T : MonoBehaviour => Prefab(name, g =>
         {
@@ -485,7 +525,8 @@ public static class GameScene
         System.Action<BowBtn> gun = b => { b.bullet = bullet; b.shotDist = 6; b.coold = 10; b.WeaponDamage = 20; b.emk = 0.25f; b.lifetime = 3; b.babahtime = 0.5f; };
         return new[]
         {
-            Skill("mauzer", gun), Skill("pistol", gun), Skill("shotgun", gun),
+            Skill("mauzer", gun), Skill("pistol", gun), Skill<BowBtn>("shotgun", b => { gun(b); b.bullet = flash; }),
+            Skill<BowBtn>("Ak47", b => { gun(b); b.shotDist = 7; b.WeaponDamage = 25; b.emk = 0.2f; }),
             Skill<BerserkBtn>("berserk", b => b.price = 30),
             Skill<BlinkBtn>("blink", b => b.price = 10),
             Skill<ChargeBtn>("charge", b => { }),
@@ -494,9 +535,8 @@ public static class GameScene
             Skill<grenadeScr>("grenade", b => { b.price = 10; b.bullet = shell; }),
             Skill<IntimidateBtn>("intimidate", b => b.price = 5),
             Skill<InvisBtn>("invis", b => b.price = 20),
-            Skill<SweepBtn>("sweep", b => b.price = 10),
+            Skill<SweepBtn>("sweep", b => { b.price = 10; b.done = true; }),
             Skill<StoneSkin>("stoneskin", b => b.price = 30),
-            Skill<MassDamageBtn>("anarchy", b => { b.anarchy = true; b.price = 5; }),
         };
     }
 

@@ -78,9 +78,9 @@ public class magcollect : MonoBehaviour
                     st2.BowGB = btnToinst;
                     GameObject go = Instantiate(btnToinst,slotW.position,Quaternion.Euler(0,0,0)) as GameObject;
                     // The slot's spell number is this pickup's number plus 2, so number 3 gives 5.
-                    // The number is also saved under this object's name.
+                    // It is saved under the slot's name, where the slot reads it on continue.
                     st1.spellnumber=number+2;
-                    PlayerPrefs.SetFloat(transform.name,number);
+                    PlayerPrefs.SetFloat(st1.transform.name,st1.spellnumber);
                     go.transform.SetParent(magicCanv);
                     // The fixed scale and sibling index 0 put the new button first among the magic
                     // canvas children, so it draws behind them.

@@ -92,12 +92,15 @@ public class EnemyTests
         for (int i = 0; i < 60 && bullet != null; i++) Frames(1);
         Assert.Equal(hp - 3, me.hp);
 
-        GameObject b = Object.Instantiate(GameScene.Shooter.GetComponent<EnShoot>().bullet, me.transform.position + new Vector3(2, 0, 0), Quaternion.identity);
-        b.GetComponent<EnBulletScr>().bullet = false;
-        b.GetComponent<EnBulletScr>().intimidate = true;
+        GameObject b = Object.Instantiate(GameScene.Shouter.GetComponent<EnShoot>().bullet, me.transform.position + new Vector3(2, 0, 0), Quaternion.identity);
         for (int i = 0; i < 60 && b != null; i++) Frames(1);
         Assert.Equal(3, SkillTimer.normatk);
         Assert.Equal(0.5f, me.atkModif);
+        Assert.Equal(hp - 3, me.hp);
+        b = Object.Instantiate(GameScene.Blinder.GetComponent<EnShoot>().bullet, me.transform.position + new Vector3(2, 0, 0), Quaternion.identity);
+        for (int i = 0; i < 60 && b != null; i++) Frames(1);
+        Assert.True(b == null);
+        Assert.Equal(hp - 3, me.hp);
 
         PlayerPrefs.SetInt("ONELIFE", 1);
         hp = me.hp;
@@ -124,7 +127,7 @@ public class EnemyTests
         Assert.Equal(1, PlayerPrefs.GetFloat("scorePR"));
         Assert.Equal(glory + 5, me.Aslava);
         Assert.Equal(exp + 10, me.expcur);
-        Assert.Contains(FindAll<itemscr>(), i => i.name == "Cap(Clone)" || i.name == "Shovel(Clone)");
+        Assert.Equal(0, Assert.Single(FindAll<itemscr>(), i => i.name == "Cap(Clone)" || i.name == "Shovel(Clone)").opened);
         Assert.Contains(FindAll<RegenPrice>(), r => r.hpup);
         Assert.Equal(10, PsevdoRandom.EnItemDrop);
 

@@ -7,8 +7,8 @@ public class ItemTests
 {
     public ItemTests() => Fresh();
 
-    static itemscr Put(int item, MyChar2 me, Vector3 offset) =>
-        Object.Instantiate(GameScene.Items[item], me.transform.position + offset, Quaternion.identity).GetComponent<itemscr>();
+    static itemscr Put(int item, MyChar2 me, Vector3 offset, GameObject[] from = null) =>
+        Object.Instantiate((from ?? GameScene.Items)[item], me.transform.position + offset, Quaternion.identity).GetComponent<itemscr>();
 
     [Fact]
     public void ItemsFallCompareOpenThePanelAndAreEquippedDeclinedUnlockedOrSold()
@@ -60,17 +60,13 @@ public class ItemTests
         Assert.True(cap == null);
         Assert.Equal(roubles + 10, me.rubli);
 
-        TraelHelper.score = 10;
-        itemscr locked = Put(1, me, new Vector3(2, 0, 0));
-        locked.opened = 0;
-        locked.unlockPrice = 5;
-        itemscr dear = Put(3, me, new Vector3(-2, 0, 0));
-        dear.opened = 0;
-        dear.unlockPrice = 50;
+        TraelHelper.score = 7;
+        itemscr locked = Put(0, me, new Vector3(2, 0, 0), GameScene.Drops);
+        itemscr dear = Put(1, me, new Vector3(-2, 0, 0), GameScene.Drops);
         Frames(2);
         Assert.Equal(Color.white, locked.priceTXT.color);
         Assert.Equal(Color.red, dear.priceTXT.color);
-        Assert.Equal("50", dear.priceTXT.text);
+        Assert.Equal("10", dear.priceTXT.text);
         me.transform.position = dear.transform.position;
         Frames(2);
         Assert.False(me.itemfound.activeSelf);
@@ -80,8 +76,8 @@ public class ItemTests
         Assert.True(me.itemfound.activeSelf);
         Assert.True(me.ClosedItem.activeSelf);
         me.unlck();
-        Assert.Equal(5, TraelHelper.score);
-        Assert.Equal(1, PlayerPrefs.GetInt("Shirt(Clone)"));
+        Assert.Equal(2, TraelHelper.score);
+        Assert.Equal(1, PlayerPrefs.GetInt("Cap(Clone)"));
         Assert.False(locked.stop.activeSelf);
         Assert.True(me.OpenedItem.activeSelf);
         Assert.False(me.ClosedItem.activeSelf);

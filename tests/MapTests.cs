@@ -82,11 +82,11 @@ public class MapTests
 
         GameScene.Nodes.First(n => n.QuestionB && !n.ShopB && !n.miniBossB).pressed();
         Frames(1);
-        Assert.Equal(1, new[] { GameScene.Well, GameScene.Altar }.Count(g => g.activeSelf));
+        Assert.Equal(1, new[] { GameScene.Well, GameScene.Altar, GameScene.Lottery }.Count(g => g.activeSelf));
 
         GameScene.Nodes.First(n => n.miniBossB && n.nomer < 10).pressed();
         Frames(1);
-        Assert.False(GameScene.Well.activeSelf || GameScene.Altar.activeSelf);
+        Assert.False(GameScene.Well.activeSelf || GameScene.Altar.activeSelf || GameScene.Lottery.activeSelf);
         Assert.Equal("Brigadier(Clone)", Assert.Single(TraelHelper.RoomEn).name);
 
         Node(19, "c").pressed();

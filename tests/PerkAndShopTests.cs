@@ -20,6 +20,7 @@ public class PerkAndShopTests
     [Fact]
     public void PerkFlamesSaveTheirFlagsActAndFillTheNextSlot()
     {
+        Menu();
         MyChar2 me = NewRun("Vor");
         GameObject chest = Object.Instantiate(GameScene.Chest, me.transform.position + new Vector3(30, 0, 0), Quaternion.identity);
         Object.Instantiate(GameScene.Items[2], me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
@@ -27,7 +28,11 @@ public class PerkAndShopTests
         me.Equip();
         Assert.Equal(3, me.Watk);
 
-        Take(me, 3);   // divmir
+        Take(me, 3);   // divnmir
+        MyChar2.endgame = true;
+        Frames(1);
+        MyChar2.endgame = false;
+        Assert.Contains("44", Steamworks.SteamUserStats.Stored);
         Take(me, 4);   // kulaki
         Take(me, 5);   // noir
         Assert.Equal(1, PlayerPrefs.GetInt("DIVMIR"));
@@ -117,7 +122,7 @@ public class PerkAndShopTests
     {
         MyChar2 me = NewRun("Vor");
         me.shopgb.SetActive(true);
-        AtkPlus atkPlus = Find<AtkPlus>();
+        AtkPlus atkPlus = FindAll<AtkPlus>().Single(a => !a.kapitalist), forRoubles = FindAll<AtkPlus>().Single(a => a.kapitalist);
         PerksPlus perksPlus = Find<PerksPlus>();
         TraelHelper.score = 60;
         Frames(1);
@@ -133,10 +138,14 @@ public class PerkAndShopTests
         Assert.Equal("10", me.CrapTXT.text);
         Frames(1);
         Assert.False(atkPlus.thsbtn.interactable || perksPlus.thsbtn.interactable);
-        atkPlus.kapitalist = true;
+        Assert.False(forRoubles.thsbtn.interactable);
         me.rubli = 10;
         Frames(1);
-        Assert.True(atkPlus.thsbtn.interactable);
+        Assert.True(forRoubles.thsbtn.interactable);
+        forRoubles.pressed();
+        Assert.Equal(new[] { atk + 2, 0, 10 }, new[] { me.atk, me.rubli, TraelHelper.score });
+        Frames(1);
+        Assert.False(forRoubles.thsbtn.interactable);
     }
 
     [Fact]

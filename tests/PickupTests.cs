@@ -63,11 +63,6 @@ public class PickupTests
         Assert.Equal(3, FindAll<itemscr>().Count(i => Vector3.Distance(i.transform.position, omsk.transform.position) < 4));
         Assert.True(omsk.OmskBird.activeSelf);
 
-        BookLottery books = Find<BookLottery>();
-        foreach (GameObject b in books.books) Object.Destroy(b);
-        Frames(2);
-        Assert.True(books == null);
-
         randomscale grass = Find<randomscale>();
         Assert.InRange(grass.transform.localScale.y, 1.1f, 1.5f);
         Assert.Equal(0.00001f, grass.transform.localScale.z);
@@ -79,6 +74,18 @@ public class PickupTests
         Assert.False(smoke == null);
         Frames(15);
         Assert.True(smoke == null);
+        GameScene.Lottery.SetActive(true);
+        BookLottery books = Find<BookLottery>();
+        foreach (GameObject book in books.books)
+        {
+            me.transform.position = book.transform.position;
+            Frames(2);
+            GameScene.Slots[1].b1();
+            Frames(2);
+        }
+        Assert.True(books == null);
+        Assert.Equal(13, GameScene.Slots[1].spellnumber);
+
 
         Fresh();
         PlayerPrefs.SetFloat("AslavaPR", 899);

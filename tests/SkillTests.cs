@@ -74,7 +74,12 @@ public class SkillTests
         Assert.Equal(10, me.def);
 
         SweepBtn sweep = Button<SweepBtn>("sweep");
+        float score = TraelHelper.score;
+        TraelHelper.score = 0;
         Frames(1);
+        TraelHelper.score = score;
+        Frames(6, 0.5f);
+        Assert.Equal(new[] { 11f, 10f }, new[] { me.atk, me.def });
         sweep.pressed();
         Assert.True(me.stunatk && me.garantatk);
         Assert.Equal(12, me.atk);
@@ -84,18 +89,16 @@ public class SkillTests
         Assert.False(me.VjbanE.activeSelf);
 
         enscr a = Foe(me, new Vector3(2, 0, 4)), b = Foe(me, new Vector3(-2, 0, 4));
-        MassDamageBtn anarchy = Button<MassDamageBtn>("anarchy");
         Frames(1);
-        float score = TraelHelper.score;
-        anarchy.pressed();
+        score = TraelHelper.score;
+        GameScene.MassDamage[0].pressed();
         Assert.Equal(10 - 10 / 3f, a.hp, 3);
         Assert.Equal(10 - 10 / 3f, b.hp, 3);
         Assert.Equal(score - 10, TraelHelper.score);
-        anarchy.anarchy = false;
-        anarchy.democracy = anarchy.fear = anarchy.pacifism = true;
-        anarchy.pressed();
+        foreach (MassDamageBtn mode in GameScene.MassDamage.Skip(1)) mode.pressed();
         Assert.True(a.stuned && a.fear && b.stuned && b.fear);
         Assert.Equal(1, a.dam);
+        Assert.Equal(score - 26, TraelHelper.score);
 
         TraelHelper.score = 10;
         Frames(1);
@@ -107,6 +110,11 @@ public class SkillTests
         Frames(20, 0.5f);
         Assert.Equal(1, Fill(frenzy).fillAmount);
         Assert.True(frenzy.thsbtn.interactable);
+
+        me.retrybtn();
+        Frames(2);
+        me = GameScene.Player;
+        Assert.Equal(new[] { 11f, 10f, 10f, 1f }, new[] { me.atk, me.def, me.speed, me.dam });
     }
 
     [Fact]
@@ -177,6 +185,16 @@ public class SkillTests
         Input.Click(0, onGround + new Vector3(2, 0, 0));
         Frames(1);
         Assert.Equal(-1.3f, me.transform.position.x, 3);
+
+        BowBtn shotgun = Button<BowBtn>("shotgun");
+        enscr blinded = Foe(me, new Vector3(0, 0, 2));
+        Frames(1);
+        Input.Click(0, new Vector3(me.transform.position.x - 0.1f, me.transform.position.z + 2 - 3.78f, 0));
+        Frames(1);
+        BulletScr pellet = Assert.Single(FindAll<BulletScr>(), p => p.target == blinded.gameObject);
+        for (int i = 0; i < 20 && pellet != null; i++) Frames(1);
+        Assert.True(blinded.stuned);
+        Assert.Equal(blinded.maxhp, blinded.hp);
     }
 
     [Fact]
@@ -215,13 +233,13 @@ public class SkillTests
         Assert.True(me.firearmed);
         Assert.True(me.itemfound.activeSelf);
         Assert.Equal("12", me.pricetosell.text);
-        Assert.Equal("6\n7\n5", me.nextstats.text);
+        Assert.Equal("26\n7\n5", me.nextstats.text);
         me.Equip();
         Frames(2);
         Assert.True(pickup == null);
         Assert.True(gun == null);
         Assert.Equal(15, GameScene.Slots[0].spellnumber);
-        Assert.Equal(13, PlayerPrefs.GetFloat("Ak47Pickup(Clone)"));
+        Assert.Equal(15, PlayerPrefs.GetFloat("Slot0"));
         Assert.Equal(GameScene.Slots[0].transform.position, me.st356.transform.position);
 
         float roubles = me.rubli;
@@ -232,6 +250,19 @@ public class SkillTests
         Assert.True(pickup == null);
         Assert.Equal(roubles + 12, me.rubli);
         Assert.False(me.firearmed);
+
+        far.transform.position = me.transform.position + new Vector3(-6.5f, -0.26f, 0);
+        Input.Click(0, new Vector3(-6.6f, -3.78f, 0));
+        Frames(1);
+        BulletScr shot = Assert.Single(FindAll<BulletScr>());
+        Assert.Same(far.gameObject, shot.target);
+        Assert.Equal(2.5f, shot.damage / 10);
+        me.justmenu();
+        Frames(2);
+        Find<menuscr>().Chars();
+        Frames(2);
+        Assert.Equal(15, GameScene.Slots[0].spellnumber);
+        Assert.Equal(7, GameScene.Player.st356.shotDist);
     }
 
     [Fact]
@@ -240,11 +271,12 @@ public class SkillTests
         MyChar2 me = NewRun("Vor");
         Frames(1);
         Assert.False(GameScene.Slots[2].thsbtn.raycastTarget);
-        GameObject scroll = Object.Instantiate(GameScene.SkillPickup, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
+        GameScene.Upgrades[0].berserV();
         Frames(2);
         CollectMagic collector = GameScene.Collector;
         Assert.True(collector.slct);
-        Assert.Same(scroll, collector.thsitem);
+        GameObject scroll = collector.thsitem;
+        Assert.Equal("berserkScroll(Clone)", scroll.name);
         Assert.Equal("berserkIcon", collector.thsimg.sprite.name);
         Assert.True(GameScene.Slots[2].thsbtn.raycastTarget);
         Assert.True(GameScene.Slots[2].thstxt.enabled);
@@ -261,5 +293,12 @@ public class SkillTests
         Frames(1);
         Assert.False(GameScene.Slots[2].thsbtn.raycastTarget);
         Assert.False(GameScene.Slots[2].thsanim.enabled);
+
+        GameScene.Upgrades[0].FlashBomb();
+        Frames(2);
+        GameScene.Slots[3].b3();
+        Frames(1);
+        Assert.Equal(7, GameScene.Slots[3].spellnumber);
+        Assert.Equal(GameScene.Slots[3].transform.position, Find<grenadeScr>().transform.position);
     }
 }
