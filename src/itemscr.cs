@@ -37,6 +37,10 @@ public class itemscr : MonoBehaviour
     public string steT;
     private void Awake()
     {
+        if (PlayerPrefs.GetInt(transform.name) == 1)
+        {
+            opened = 1;
+        }
     }
     public int opened = 0;
     public Image oldItem;

@@ -81,6 +81,11 @@ public class ItemTests
         Assert.False(locked.stop.activeSelf);
         Assert.True(me.OpenedItem.activeSelf);
         Assert.False(me.ClosedItem.activeSelf);
+
+        Restart();
+        me = NewRun("Vor");
+        Assert.Equal(1, Put(0, me, new Vector3(2, 0, 0), GameScene.Drops).opened);
+        Assert.Equal(0, Put(1, me, new Vector3(-2, 0, 0), GameScene.Drops).opened);
     }
 
     [Theory]
