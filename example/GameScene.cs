@@ -495,6 +495,7 @@ public static class GameScene
         e.hpimg = Add<Image>("Hp", g.transform);
         e.Attent = Add<Image>("Attention", g.transform);
         e.atk = 10; e.def = 8; e.dam = 2; e.maxhp = e.hp = 10; e.speed = 2; e.price = 10; e.stfchance = 10;
+        e.stunTimer = 2;   // how long a stun holds where its source sets no time, as the bullet's
         e.regenGB = HpPickup;
         e.rublprefab = Rouble;
         e.stf = Drops;

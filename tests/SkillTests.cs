@@ -99,6 +99,10 @@ public class SkillTests
         Assert.True(a.stuned && a.fear && b.stuned && b.fear);
         Assert.Equal(1, a.dam);
         Assert.Equal(score - 26, TraelHelper.score);
+        Frames(2, 0.5f);
+        Assert.True(a.stuned && b.stuned);
+        Frames(3, 0.5f);
+        Assert.False(a.stuned || b.stuned);
 
         TraelHelper.score = 10;
         Frames(1);
