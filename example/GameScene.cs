@@ -88,7 +88,7 @@ public static class GameScene
         Player.itemfound = Panel("ItemPanel");
         Player.ClosedItem = Obj("ClosedItem", Player.itemfound.transform);
         Player.OpenedItem = Obj("OpenedItem", Player.itemfound.transform);
-        Player.EquipBtn = Obj("EquipButton", Player.itemfound.transform, false);
+        Player.EquipBtn = Obj("EquipButton", Player.OpenedItem.transform, false);
         Player.prevstats = T("PrevStats", Player.itemfound.transform);
         Player.nextstats = T("NextStats", Player.itemfound.transform);
         Player.newitem = Add<Image>("NewItem", Player.itemfound.transform);

@@ -85,7 +85,13 @@ public class ItemTests
         Restart();
         me = NewRun("Vor");
         Assert.Equal(1, Put(0, me, new Vector3(2, 0, 0), GameScene.Drops).opened);
-        Assert.Equal(0, Put(1, me, new Vector3(-2, 0, 0), GameScene.Drops).opened);
+        Assert.Equal(0, Put(1, me, new Vector3(0.3f, 0, 0), GameScene.Drops).opened);
+        TraelHelper.score = 10;
+        Frames(2);
+        Assert.True(me.ClosedItem.activeSelf && me.EquipBtn.activeSelf);
+        Assert.False(me.EquipBtn.activeInHierarchy);
+        me.unlck();
+        Assert.True(me.EquipBtn.activeInHierarchy);
     }
 
     [Theory]

@@ -236,6 +236,7 @@ public class SkillTests
         Frames(2);
         Assert.True(me.firearmed);
         Assert.True(me.itemfound.activeSelf);
+        Assert.True(me.EquipBtn.activeInHierarchy);
         Assert.Equal("12", me.pricetosell.text);
         Assert.Equal("26\n7\n5", me.nextstats.text);
         me.Equip();
