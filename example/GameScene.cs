@@ -22,7 +22,7 @@ public static class GameScene
     public static GameObject MapUI, Bush, Ground, Dog, Trader, Well, Altar;
     public static GameObject Enemy, Shooter, Shouter, Blinder, MiniBoss, Chest, Parcel, Rouble, HpPickup, Cigar;
     public static GameObject[] Bosses, Items, Drops, SkillButtons;
-    public static GameObject Firearm, Lottery;
+    public static GameObject Firearm, Shotgun, Lottery;
     public static Dictionary<string, GameObject> Scrolls;
     public static MassDamageBtn[] MassDamage;
     public static Dictionary<string, GameObject> Pickups;
@@ -167,14 +167,21 @@ public static class GameScene
         Player.slot1P = Slots[0];
         Player.slot1 = Slots[0].transform;
         Player.SR = Obj("ShootRadius", charGO.transform).transform;
-        Firearm = Prefab("Ak47Pickup", g =>
+        // Firearm pickups: the gun's button, shown with its range, damage and capacity; the slot's
+        // number is the pickup's plus 2.
+        GameObject Gun(string name, float number, float price) => Prefab(name + "Pickup", g =>
         {
+            g.AddComponent<BoxCollider>().size = new Vector3(0.6f, 2, 0.6f);
+            g.AddComponent<Rigidbody>().useGravity = true;   // falls from where the goods spawn it
             var m = g.AddComponent<magcollect>();
-            m.firearm = true; m.number = 13; m.Range = 7; m.Dam = 25; m.emk = 0.2f; m.price = 12;
-            m.btnToinst = SkillButtons.First(b => b.name == "Ak47");
-            m.thsimg = Asset<Sprite>("Ak47");
+            BowBtn gun = SkillButtons.First(b => b.name == name).GetComponent<BowBtn>();
+            m.firearm = true; m.number = number; m.Range = gun.shotDist; m.Dam = gun.WeaponDamage; m.emk = gun.emk; m.price = price;
+            m.btnToinst = gun.gameObject;
+            m.thsimg = Asset<Sprite>(name);
             Fill(m, g.transform);
         });
+        Firearm = Gun("Ak47", 13, 12);
+        Shotgun = Gun("shotgun", 9, 10);
         // Scroll pickups, one per skill, with the number placeHolder restores it by.
         Scrolls = new Dictionary<string, GameObject>();
         foreach (var (skill, number) in new[] { ("berserk", 2), ("charge", 4), ("fear", 5), ("grenade", 7), ("intimidate", 8), ("stoneskin", 13) })
@@ -438,6 +445,10 @@ public static class GameScene
         omsk.st2 = Player; omsk.tier1 = true; omsk.items1 = new[] { Items[0], Items[1] };
         omsk.OmskBird = Obj("OmskBird", omsk.transform);
         Fill(omsk);
+        var guns = Add<OmskStuff>("OmskWeapons", null, true, HomeWinter + new Vector3(-10, 0.26f, 15));
+        guns.st2 = Player; guns.weapon = guns.tier1 = true; guns.weapons1 = new[] { Firearm, Shotgun };
+        guns.OmskBird = Obj("OmskBird", guns.transform);
+        Fill(guns);
         var deco = Add<randomscale>("Grass", null, true, HomeWinter + new Vector3(0, 0, 25));
         deco.miv = 0.1f; deco.mav = 0.5f;
         var sound = Add<randomSound>("Birds", null, true, HomeWinter + new Vector3(0, 0, 25));

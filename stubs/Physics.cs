@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics, camera and navigation (UnityEngine, UnityEngine.AI): box colliders
 // that touch send OnCollisionStay each frame, rays find the nearest collider, bodies move by their
-// velocity and agents walk straight to their destination.
+// velocity, those with useGravity fall onto the collider under them, and agents walk straight to
+// their destination.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,8 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public bool isKinematic;
+        // Off unless set, unlike Unity: here nothing holds a body up but what it lands on.
+        public bool useGravity;
         public float mass = 1f;
         public RigidbodyConstraints constraints;
         // ForceMode.Force over one physics step of 0.02 s.
@@ -96,10 +99,33 @@ namespace UnityEngine
                 foreach (Component c in g.components.ToList())
                 {
                     if (c is Rigidbody rb && !rb.isKinematic && (rb.constraints & RigidbodyConstraints.FreezePosition) == 0)
+                    {
+                        if (rb.useGravity) rb.velocity.y -= 9.81f * dt;
+                        float bottom = g.GetComponent<Collider>()?.Bounds.min.y ?? g.transform.position.y;
                         g.transform.position += rb.velocity * dt;
+                        if (rb.useGravity) Land(rb, bottom);
+                    }
                     if (c is AI.NavMeshAgent agent && agent.enabled && agent.hasDestination)
                         g.transform.position = Vector3.MoveTowards(g.transform.position, agent.destination, agent.speed * dt);
                 }
+        }
+
+        // A body whose bottom passed the top of a collider under it this step rests on that top.
+        static void Land(Rigidbody rb, float bottomBefore)
+        {
+            Collider own = rb.GetComponent<Collider>();
+            if (own == null) return;
+            var (min, max) = own.Bounds;
+            float top = float.NegativeInfinity;
+            foreach (Collider c in Colliders().Where(c => c.gameObject != rb.gameObject))
+            {
+                var (cmin, cmax) = c.Bounds;
+                if (cmin.x <= max.x && min.x <= cmax.x && cmin.z <= max.z && min.z <= cmax.z && cmax.y <= bottomBefore && cmax.y > min.y)
+                    top = Math.Max(top, cmax.y);
+            }
+            if (float.IsNegativeInfinity(top)) return;
+            rb.transform.position += new Vector3(0, top - min.y, 0);
+            rb.velocity = Vector3.zero;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) =>

@@ -204,9 +204,18 @@ public class SkillTests
     [Fact]
     public void TheFirearmShootsHomingBulletsSpendsAmmoReloadsAndIsSwappedAtAPickup()
     {
+        PlayerPrefs.SetFloat("AslavaPR", 900);
         MyChar2 me = NewRun("Strelok");
         BowBtn gun = Find<BowBtn>();
         Assert.Same(gun, me.st356);
+        magcollect[] goods = FindAll<magcollect>();
+        GameObject Reach(Component good)
+        {
+            Vector3 at = good.transform.position;
+            me.transform.position = new Vector3(at.x + 0.3f, me.transform.position.y, at.z);
+            Frames(2);
+            return good.gameObject;
+        }
         enscr foe = Foe(me, new Vector3(3, 0, 3)), other = Foe(me, new Vector3(-1, 0, 3)), far = Foe(me, new Vector3(3, 0, 12));
         foreach (enscr e in new[] { foe, other, far }) e.maxhp = e.hp = 100;
         Frames(1);
@@ -232,8 +241,11 @@ public class SkillTests
         Frames(20, 0.5f);
         Assert.Equal(1, gun.thsimag.fillAmount);
 
-        GameObject pickup = Object.Instantiate(GameScene.Firearm, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
-        Frames(2);
+        // A player at the homeland meets its other goods first; with no item met yet, MyChar2
+        // closes the panel a firearm pickup opens.
+        Reach(FindAll<itemscr>()[0]);
+        Assert.Equal("Ak47Pickup(Clone)", goods[0].name);
+        GameObject pickup = Reach(goods[0]);
         Assert.True(me.firearmed);
         Assert.True(me.itemfound.activeSelf);
         Assert.True(me.EquipBtn.activeInHierarchy);
@@ -248,16 +260,16 @@ public class SkillTests
         Assert.Equal(GameScene.Slots[0].transform.position, me.st356.transform.position);
 
         float roubles = me.rubli;
-        pickup = Object.Instantiate(GameScene.Firearm, me.transform.position + new Vector3(0.3f, 0, 0), Quaternion.identity);
-        Frames(2);
+        float price = goods[1].price;
+        pickup = Reach(goods[1]);
         me.Trash();
         Frames(2);
         Assert.True(pickup == null);
-        Assert.Equal(roubles + 12, me.rubli);
+        Assert.Equal(roubles + price, me.rubli);
         Assert.False(me.firearmed);
 
         far.transform.position = me.transform.position + new Vector3(-6.5f, -0.26f, 0);
-        Input.Click(0, new Vector3(-6.6f, -3.78f, 0));
+        Input.Click(0, new Vector3(me.transform.position.x - 6.6f, me.transform.position.z - 3.78f, 0));
         Frames(1);
         BulletScr shot = Assert.Single(FindAll<BulletScr>());
         Assert.Same(far.gameObject, shot.target);
