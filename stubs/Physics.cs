@@ -100,20 +100,21 @@ namespace UnityEngine
                 {
                     if (c is Rigidbody rb && !rb.isKinematic && (rb.constraints & RigidbodyConstraints.FreezePosition) == 0)
                     {
-                        if (rb.useGravity) rb.velocity.y -= 9.81f * dt;
-                        float bottom = g.GetComponent<Collider>()?.Bounds.min.y ?? g.transform.position.y;
-                        g.transform.position += rb.velocity * dt;
-                        if (rb.useGravity) Land(rb, bottom);
+                        if (rb.useGravity) Fall(rb, dt);
+                        else g.transform.position += rb.velocity * dt;
                     }
                     if (c is AI.NavMeshAgent agent && agent.enabled && agent.hasDestination)
                         g.transform.position = Vector3.MoveTowards(g.transform.position, agent.destination, agent.speed * dt);
                 }
         }
 
-        // A body whose bottom passed the top of a collider under it this step rests on that top.
-        static void Land(Rigidbody rb, float bottomBefore)
+        // A body whose bottom passes the top of a collider under it in this step rests on that top.
+        static void Fall(Rigidbody rb, float dt)
         {
+            rb.velocity.y -= 9.81f * dt;
             Collider own = rb.GetComponent<Collider>();
+            float bottomBefore = own?.Bounds.min.y ?? 0;
+            rb.transform.position += rb.velocity * dt;
             if (own == null) return;
             var (min, max) = own.Bounds;
             float top = float.NegativeInfinity;
