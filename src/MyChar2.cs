@@ -2503,7 +2503,7 @@ if (caninvis==false){
                     }
                 }
             }
-            if (thisitem == null)
+            if (thisitem == null && !firearmed)
             {
                 itemfound.SetActive(false);
             }

@@ -241,11 +241,10 @@ public class SkillTests
         Frames(20, 0.5f);
         Assert.Equal(1, gun.thsimag.fillAmount);
 
-        // A player at the homeland meets its other goods first; with no item met yet, MyChar2
-        // closes the panel a firearm pickup opens.
-        Reach(FindAll<itemscr>()[0]);
         Assert.Equal("Ak47Pickup(Clone)", goods[0].name);
         GameObject pickup = Reach(goods[0]);
+        Frames(3);
+        Assert.Null(me.thisitem);
         Assert.True(me.firearmed);
         Assert.True(me.itemfound.activeSelf);
         Assert.True(me.EquipBtn.activeInHierarchy);
