@@ -51,12 +51,11 @@ public class CollectMagic : MonoBehaviour
                 }
 
             }
-            // st2 is whatever item was checked last in the loop, not necessarily thsitem, so
-            // releasing resets the flag on that component.
-            if (thsitem != null && Vector3.Distance(transform.position, thsitem.transform.position) >= 0.6 && st2.was)
+            // Releasing resets the flag on the claimed item itself, not on the last one checked.
+            if (thsitem != null && Vector3.Distance(transform.position, thsitem.transform.position) >= 0.6 && thsitem.GetComponent<magcollect>().was)
             {
+                thsitem.GetComponent<magcollect>().was = false;
                 thsitem = null;
-                st2.was = false;
                 pressedB = false;
                 btn = null;
                 slct = false;

@@ -123,9 +123,8 @@ st3.hpimg.fillAmount = st3.hp/st3.maxhp;
 
          }
 
-			// A fresh roll is drawn here, so in one exchange both the hit and the miss branch can
-			// run, or neither.
-			if ( chancetohit<Random.Range(0, 100)){
+			// Otherwise the dog misses.
+			else {
 
 
 			 GameObject particle=Instantiate(st2.collparticle, new Vector3 (target.transform.position.x,-5.5f,target.transform.position.z+0.14f), Quaternion.Euler(270,0,0)) as GameObject;
@@ -158,7 +157,7 @@ Destroy(particle, 2);
 hurt=true;
          }
 
-         if (chancen>=Random.Range(0, 100)){
+         else {
 
          GameObject particle=Instantiate(st2.bloodpart, new Vector3 (transform.position.x,-5.5f,transform.position.z), Quaternion.Euler(270,0,0)) as GameObject;
 Destroy(particle, 2);

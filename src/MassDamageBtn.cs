@@ -19,7 +19,7 @@ public class MassDamageBtn : MonoBehaviour
         for (int i = 0; i < TraelHelper.RoomEn.Count; i++)
         {           
             // Removed enemies leave null entries that are skipped; once score drops below price
-            // the remaining enemies are spared.
+            // the remaining enemies and modes are spared.
             if(TraelHelper.RoomEn[i] != null && TraelHelper.score >= price)
             {
                 if(anarchy == true)
@@ -35,7 +35,7 @@ public class MassDamageBtn : MonoBehaviour
                     GameObject k = Instantiate(st2.enblood, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(k, 2.0f);
                 }
-                if (democracy == true)
+                if (democracy == true && TraelHelper.score >= price)
                 {
                     enscr st3 = TraelHelper.RoomEn[i].GetComponent<enscr>();
                     st3.stuned = true;
@@ -43,7 +43,7 @@ public class MassDamageBtn : MonoBehaviour
                     TraelHelper.score -= price;
                     st2.CrapTXT.text = ((int)TraelHelper.score).ToString();
                 }
-                if (fear == true)
+                if (fear == true && TraelHelper.score >= price)
                 {
                     enscr st3 = TraelHelper.RoomEn[i].GetComponent<enscr>();
                     st3.fear = true;
@@ -51,11 +51,11 @@ public class MassDamageBtn : MonoBehaviour
                     TraelHelper.score -= price;
                     st2.CrapTXT.text = ((int)TraelHelper.score).ToString();
                 }
-                // This mode takes price but does not refresh the shown score.
-                if (pacifism == true)
+                if (pacifism == true && TraelHelper.score >= price)
                 {
                     TraelHelper.RoomEn[i].GetComponent<enscr>().dam -= 1;
                     TraelHelper.score -= price;
+                    st2.CrapTXT.text = ((int)TraelHelper.score).ToString();
                 }
             }
         }

@@ -1089,9 +1089,9 @@ PlayerPrefs.SetInt("DIVMIR",0);
         }
         if (shoesN == 14)
         {
-            shtanSPR.sprite=heavyARM;
-            ObuvInv.sprite=heavyARM;
-            ShtanIMG=heavyARM;
+            shtanSPR.sprite=HeavARMsh;
+            ObuvInv.sprite=HeavARMsh;
+            ShtanIMG=HeavARMsh;
         }
         if (shoesN == 15)
         {
@@ -1382,10 +1382,11 @@ PlayerPrefs.SetInt("DIVMIR",0);
         thiskust=kust[0];
         skillpointTXT.text=skillpoint + " очков";
         // A game saved while standing in a bush stores a stealth total that includes the bush
-        // bonus of 2. That bonus is taken back out here.
+        // bonus of 2. That bonus is taken back out here, and cleared so Update does not add it.
         if (tempstealth == 2)
         {
             stealth -= tempstealth;
+            tempstealth = 0;
         }
  CrapTXT.text=((int)TraelHelper.score).ToString();
     }
@@ -1440,7 +1441,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                 if (chancetohit >= UnityEngine.Random.Range(1, 100))
                 {
                     // This is a double-damage cycle. Starting from doubleC 0, the 5th hit deals
-                    // dam*2 and the 6th halves dam back and sets doubleC to 1. After that, every
+                    // dam*2 and the 6th rebuilds dam from its parts and sets doubleC to 1. After that, every
                     // 4th further hit is doubled (doubleC 2,3,4,5).
                     if (doubleD == 1)
                     {
@@ -1454,7 +1455,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                         if (doubleC == 6)
                         {
                         doubleC=1;
-                        dam=dam/2;
+                        dam=(Cdam + Odam + WBdam + Jdam + Hdam + Bdam + Fdam)*damModif;
                         }
                     }
                     if (st2.atkB==true)
@@ -2216,7 +2217,8 @@ if (caninvis==false){
                     Destroy(regens[z]);
                     CrapTXT.text=((int)TraelHelper.score).ToString();
                 }
-                // With ZOZH or VANPA on, health pickups are still consumed but restore nothing.
+                // With ZOZH or VANPA on, health pickups are still consumed but restore nothing and
+                // show no gain.
                 if (st100.hpup == true)
                 {
                     if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
@@ -2227,9 +2229,12 @@ if (caninvis==false){
                         Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
+                    if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
+                    {
                     GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
                     b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
                     b.GetComponent<Text>().color = Color.green;
+                    }
                     Destroy(regens[z]);
                 }
                 if (st100.atkup == true)

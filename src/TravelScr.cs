@@ -425,9 +425,16 @@ public class TravelScr : MonoBehaviour
 
         // For an enemy room, each active area flag picks an unused room index from its helper list
         // and removes it, so a room is not repeated in a run. An empty list makes Random.Range(0,
-        // 0) return 0, and indexing the empty list then throws.
+        // 0) return 0, and indexing the empty list then throws. The previous room's treasure
+        // interior, question events and trader are hidden first.
         if (EnB)
         {
+            TreasInterior.SetActive(false);
+            TraderToAdd[0].SetActive(false);
+            for (int i = 0; i < QuestionToAdd.Length; i++)
+            {
+                QuestionToAdd[i].SetActive(false);
+            }
             if (Selo)
             {
                 rand = st1.numbersSelo[UnityEngine.Random.Range(0, st1.numbersSelo.Count)];
@@ -672,8 +679,8 @@ public class TravelScr : MonoBehaviour
                     SS3.tier3 = true;
                 }
             }
-            // Each non-enemy interior is shown only while its node is active and hidden otherwise,
-            // so an interior from the previous room does not stay visible.
+            // Each interior is shown only while its node is active and hidden otherwise (enemy
+            // rooms hide them above), so an interior from the previous room does not stay visible.
             if (!TreasureB)
             {
                 TreasInterior.SetActive(false);

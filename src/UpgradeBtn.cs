@@ -161,7 +161,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 		{
 			neededPoints = need4;
 		}
-		// This refresh always writes the Russian strings, whatever "lang" holds.
+		// This refresh writes the Russian strings; with "eng" the English tooltip replaces them below.
 		discr.text = discrS;
 		if (curF == 0)
 		{
@@ -183,6 +183,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 			discr2.text = "Нужно " + need4.ToString() + " очков";
 			discr3.text = "Добавляет " + paramUp4.ToString() + " пунктов";
 		}
+		if (PlayerPrefs.GetString("lang") == "eng") { OnPointerEnter(null); }
 		// Stats are shown truncated to whole numbers here, while the per-stat methods below show
 		// the full float.
 		st2.atktxt.text = ((int)st2.atk).ToString();

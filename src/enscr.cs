@@ -201,13 +201,13 @@ public class enscr : MonoBehaviour
 					
 					if (hit.collider.name == "Char" && st2.tempstealth == 0 && st2.stealth < 30)
 					{
-						if (st2.stealth >= 0)
+						if (st2.stealth > 0)
 						{
 							// Higher stealth drains detectchance more slowly, e.g. stealth 3 takes
-							// 0.5 a frame; stealth 0 here divides by zero and gives infinity.
+							// 0.5 a frame; stealth 0 takes the 10 below.
 							detectchance -= 1.5f / (st2.stealth);
 						}
-						if (st2.stealth < 0)
+						if (st2.stealth <= 0)
 						{
 							detectchance -= 10;
 						}						
@@ -389,7 +389,7 @@ public class enscr : MonoBehaviour
 					PsevdoRandom.EnItemDrop = 0;
 					Instantiate(stf[Random.Range(0,stf.Length)], new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
 				}
-				if (PsevdoRandom.EnItemDrop <= Random.Range(0, 100) && Vector3.Distance(transform.position, player.transform.position) < 4)
+				else if (Vector3.Distance(transform.position, player.transform.position) < 4)
 				{
 					PsevdoRandom.EnItemDrop += stfchance;
 				}

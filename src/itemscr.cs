@@ -70,8 +70,8 @@ public class itemscr : MonoBehaviour
         // inspector for these fields are overwritten. MyChar2.plr must exist before any item's
         // Start runs.
         st2 = MyChar2.plr.GetComponent<MyChar2>();
-        // This first shows the sell price. The unopened, unaffordable case below replaces it with
-        // the unlock price.
+        // This first shows the sell price. An unopened item below replaces it with the unlock
+        // price.
         priceTXT.text = price.ToString();
         arATK = st2.arATK2;
         arDEF = st2.arDEF2;
@@ -95,13 +95,13 @@ public class itemscr : MonoBehaviour
 
         if (opened == 0)
         {
-            // Only the unaffordable case is handled here. An affordable unopened item keeps the
-            // price text and colour set above until the player comes within range in Update.
+            priceTXT.text = unlockPrice.ToString();
+            // Only the unaffordable case is coloured here. An affordable unopened item keeps the
+            // colour set above until the player comes within range in Update.
             if (TraelHelper.score < unlockPrice)
             {
                 priceTXT.color = Color.red;
                 priceTXT.enabled = true;
-                priceTXT.text = unlockPrice.ToString();
             }
             
         }

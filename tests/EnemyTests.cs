@@ -129,7 +129,7 @@ public class EnemyTests
         Assert.Equal(exp + 10, me.expcur);
         Assert.Equal(0, Assert.Single(FindAll<itemscr>(), i => i.name == "Cap(Clone)" || i.name == "Shovel(Clone)").opened);
         Assert.Contains(FindAll<RegenPrice>(), r => r.hpup);
-        Assert.Equal(10, PsevdoRandom.EnItemDrop);
+        Assert.Equal(0, PsevdoRandom.EnItemDrop);
 
         PlayerPrefs.SetInt("CHESTLOVER", 1);
         PlayerPrefs.SetInt("INYAN", 1);
