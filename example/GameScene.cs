@@ -547,7 +547,7 @@ public static class GameScene
             Skill<grenadeScr>("grenade", b => { b.price = 10; b.bullet = shell; }),
             Skill<IntimidateBtn>("intimidate", b => b.price = 5),
             Skill<InvisBtn>("invis", b => b.price = 20),
-            Skill<SweepBtn>("sweep", b => { b.price = 10; b.done = true; }),
+            Skill<SweepBtn>("sweep", b => { b.price = 10; }),
             Skill<StoneSkin>("stoneskin", b => b.price = 30),
         };
     }

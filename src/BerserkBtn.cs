@@ -30,6 +30,7 @@ public class BerserkBtn : MonoBehaviour
         SkillTimer.normatk = 8f;
         SkillTimer.normdam = 8f;
         thsimag.fillAmount = 0f;
+        thsbtn.interactable = false;
 
         // Update watches for exactly 0.1 here; once anything else sets atkModif, the effect is
         // hidden.

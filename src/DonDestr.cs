@@ -89,6 +89,17 @@ public class DonDestr : MonoBehaviour
 	// Token: 0x060026C4 RID: 9924 RVA: 0x0017D088 File Offset: 0x0017B488
 	public void Awake()
 	{
+		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		// The result includes this instance, so a length above 1 means another copy already
+		// exists, for example after returning to the scene that holds it.
+		UnityEngine.Object[] array = UnityEngine.Object.FindObjectsOfType(base.GetType());
+		if (array.Length > 1)
+		{
+			// The later copy destroys its own GameObject before loading anything, so the one
+			// created first stays alive for the whole session and its flags are kept.
+			UnityEngine.Object.Destroy(base.gameObject);
+			return;
+		}
 		// PlayerPrefs.GetFloat returns 0 for a key that has never been saved, so on a first run
 		// every flag starts at 0, meaning not earned.
 		DonDestr.effectsOFF = PlayerPrefs.GetFloat("effectsOFFPR");
@@ -139,18 +150,6 @@ public class DonDestr : MonoBehaviour
 		DonDestr.ac64 = PlayerPrefs.GetFloat("ac64PR");
 		DonDestr.ac65 = PlayerPrefs.GetFloat("ac65PR");
 		DonDestr.ac66 = PlayerPrefs.GetFloat("ac66PR");
-		// The saved values are loaded before the duplicate check. A second copy therefore reloads
-		// the same saved values into the shared statics before it removes itself.
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
-		// The result includes this instance, so a length above 1 means another copy already
-		// exists, for example after returning to the scene that holds it.
-		UnityEngine.Object[] array = UnityEngine.Object.FindObjectsOfType(base.GetType());
-		if (array.Length > 1)
-		{
-			// The later copy destroys its own GameObject, so the one created first stays alive for
-			// the whole session.
-			UnityEngine.Object.Destroy(base.gameObject);
-		}
 	}
 
 	// Token: 0x060026C5 RID: 9925 RVA: 0x0017E3ED File Offset: 0x0017C7ED

@@ -28,6 +28,7 @@ public class FrenzyBtn : MonoBehaviour
         SkillTimer.normdam = 4f;
         SkillTimer.normspd = 4f;
         thsimag.fillAmount = 0;
+        thsbtn.interactable = false;
         st2.damModif = 1.5f;
         st2.spdModif = 1.2f;
         effect.SetActive(true);

@@ -26,6 +26,7 @@ public class InvisBtn : MonoBehaviour
         SkillTimer.normste = 4f;
         SkillTimer.normspd = 4f;
         thsimag.fillAmount = 0;
+        thsbtn.interactable = false;
         st2.steModif += 3;
         // Stealth is the sum of every gear part plus the modifier; any new stealth source must be
         // added to this sum too.

@@ -158,13 +158,13 @@ public class LockParent : MonoBehaviour
                 slavneed = 900000;
             }
             // The bar climbs 0.5 per frame toward st2.Aslava; a left click jumps straight to the
-            // current threshold.
+            // current threshold, or to st2.Aslava when that is lower.
             if (slavcur <= st2.Aslava)
             {
                 slavcur += 0.5f;
                 if (Input.GetMouseButtonDown(0))
                 {
-                    slavcur = slavneed;
+                    slavcur = Mathf.Min(slavneed, st2.Aslava);
                 }
             }
             // Fill is progress within the current step: with past 600, need 900 and current 750,

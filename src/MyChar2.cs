@@ -1670,7 +1670,6 @@ hatDiscr.discrS=st3.FinalDiscr;
             Hmaxhp = st3.maxhp;
             Hdam = st3.dam;
             Hstealth = st3.stealth;
-            hp = hp + st3.maxhp;
             hatN=st3.number;
             Destroy(thisitem);
             thisitem = null;

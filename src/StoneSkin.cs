@@ -26,6 +26,7 @@ public class StoneSkin : MonoBehaviour
     {
         SkillTimer.normdef = 4;
         thsimag.fillAmount = 0f;
+        thsbtn.interactable = false;
         st2.defModif = 2;
 
         effect.SetActive(true);

@@ -20,6 +20,8 @@ public class SweepBtn : MonoBehaviour
     {
         st2 = MyChar2.plr.GetComponent<MyChar2>();
         effect = st2.VjbanE;
+        // No buff is active before the first press, so there is nothing to undo yet.
+        done = true;
     }
 
     public void pressed()

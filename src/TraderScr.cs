@@ -66,10 +66,10 @@ public class TraderScr : MonoBehaviour
         }
 
          // Runs every frame, rerolling duplicates until all three differ; with fewer than three
-         // prices this never settles.
-         if (randomI2 == randomI1) { randomI2 = Random.Range(0, price.Length); }
-         if (randomI2 == randomI3) { randomI3 = Random.Range(0, price.Length); }
-         if (randomI1 == randomI3) { randomI3 = Random.Range(0, price.Length); }
+         // prices this never settles. A sold slot (-1) is never rerolled.
+         if (randomI2 == randomI1 && randomI2 != -1) { randomI2 = Random.Range(0, price.Length); }
+         if (randomI2 == randomI3 && randomI3 != -1) { randomI3 = Random.Range(0, price.Length); }
+         if (randomI1 == randomI3 && randomI3 != -1) { randomI3 = Random.Range(0, price.Length); }
 
          // was makes the shop close once per departure rather than every frame.
          if (Vector3.Distance(transform.position, MyChar2.plr.transform.position) > 1 && !was)

@@ -644,9 +644,7 @@ public class TravelScr : MonoBehaviour
 
 
             // There are three chests at fixed world positions, and the second one is marked as a
-            // weapon chest. The lower tier bound uses roomnum and the upper one uses nomer. With a
-            // roomnum of 6 to 11 and a nomer outside 6 to 11, no tier flag is set. For example,
-            // nomer 5 with roomnum 6 gets no tier.
+            // weapon chest. The tier follows roomnum: below 6, 6 to 11, and 12 and up.
             if (TreasureB)
             {
                 Player.transform.position = new Vector3(EmptyTreas.transform.position.x-2.5f, -5.74f, EmptyTreas.transform.position.z+11f);
@@ -666,7 +664,7 @@ public class TravelScr : MonoBehaviour
                     SS2.tier1 = true;
                     SS3.tier1 = true;
                 }
-                if (nomer >= 6 && nomer < 12)
+                if (st1.roomnum >= 6 && st1.roomnum < 12)
                 {
                     SS.tier2 = true;
                     SS2.tier2 = true;
@@ -691,8 +689,11 @@ public class TravelScr : MonoBehaviour
             {
                 Player.transform.position = new Vector3(EmptyQuest.transform.position.x, -5.74f, EmptyQuest.transform.position.z + 11f);
                 TraelHelper.roompos = new Vector3(EmptyQuest.transform.position.x, -5.5f, EmptyQuest.transform.position.z + 8);
-                // One random question event is shown. The events shown earlier are turned off only
-                // when a non-question node is pressed.
+                // One random question event is shown; the events shown earlier are turned off first.
+                for (int i = 0; i < QuestionToAdd.Length; i++)
+                {
+                    QuestionToAdd[i].SetActive(false);
+                }
                 QuestionToAdd[UnityEngine.Random.Range(0, QuestionToAdd.Length)].SetActive(true);
             }
             if (!QuestionB)
@@ -740,9 +741,8 @@ public class TravelScr : MonoBehaviour
                 TraelHelper.roompos = new Vector3(EmptyBoss.transform.position.x, -5.5f, EmptyBoss.transform.position.z + 8);
 
                 // The boss index follows "uroven": "one" to "four" map to BossesToAdd 0 to 3. An
-                // empty value spawns no boss here, even though homeland treats an empty value as
-                // "one".
-                if (PlayerPrefs.GetString("uroven") == "one")
+                // empty value is handled as "one", as homeland does.
+                if (PlayerPrefs.GetString("uroven") == "one" || PlayerPrefs.GetString("uroven") == "")
                 {
                     GameObject hud = Instantiate(BossesToAdd[0], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
                     TraelHelper.RoomEn.Add(hud);

@@ -263,8 +263,8 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 		if (curF == 1)
 		{
 			st2.Catk += paramUp1;
-			// The value saved is st2.atk from before this call, since the total is only recomputed
-			// below.
+			// The value saved here is st2.atk from before this call; the new total is saved again
+			// once it is recomputed below.
 			PlayerPrefs.SetFloat("atkPR", st2.atk);
 		}
 		if (curF == 2)
@@ -284,6 +284,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 		}
 		// Total attack is the sum of seven per-source parts, and only the C part changes here.
 		st2.atk = st2.Catk + st2.Oatk + st2.Watk + st2.Jatk + st2.Hatk + st2.Batk+st2.Fatk;
+		PlayerPrefs.SetFloat("atkPR", st2.atk);
 		st2.atktxt.text = st2.atk.ToString();
 	}
 	public void defUP()
@@ -309,6 +310,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 			PlayerPrefs.SetFloat("defPR", st2.def);
 		}
 		st2.def = st2.Cdef + st2.Odef + st2.Wdef + st2.Jdef + st2.Hdef + st2.Bdef+ st2.Fdef;
+		PlayerPrefs.SetFloat("defPR", st2.def);
 		st2.deftxt.text = st2.def.ToString();
 	}
 	/// <summary>

@@ -40,8 +40,8 @@ public class moves : MonoBehaviour
     void Update()
     {
         // Coming within 3 units of target shows its next message once and freezes the player. near
-        // stops the input and the body is made kinematic. Each visit advances number, so message
-        // needs an entry at that index.
+        // stops the input, the movement is zeroed and the body is made kinematic. Each visit
+        // advances number, so message needs an entry at that index.
         if ( Vector3.Distance(transform.position,target.transform.position) < 3 && !near )
         {
             st2 = target.GetComponent<greatscr>();
@@ -49,6 +49,8 @@ public class moves : MonoBehaviour
             st2.number++;
             thsAnim.enabled=false;
             cc.isKinematic=true;
+            hm=0;
+            vm=0;
             near=true;
         }
         if ( hm != 0 || vm != 0 )

@@ -29,6 +29,9 @@ public class sundukScr : MonoBehaviour {
     public TraelHelper st1;
     public Vector3 torque;
 	public MyChar2 st2;
+	// Set once this chest has given its loot, so a second contact before the destroy lands gives
+	// nothing.
+	bool looted;
 
 	void Awake()
 	{
@@ -125,11 +128,12 @@ public class sundukScr : MonoBehaviour {
 				chanceToU = 52;
 			}
 
+			// One roll decides: at or under the chance the parcel is unique, otherwise it is not.
 			if(chanceToU>=Random.Range(0,100))
 			{
 				unique = true;
 			}
-			if (chanceToU < Random.Range(0, 100))
+			else
 			{
 				unique = false;
 			}
@@ -141,9 +145,9 @@ public class sundukScr : MonoBehaviour {
 
 	void OnCollisionStay (Collision coll1)
 	{
-		if (coll1.gameObject == MyChar2.plr) 
+		if (coll1.gameObject == MyChar2.plr && !looted) 
 		{
-			
+			looted = true;
 			PlayerPrefs.SetInt (transform.name, 1);
 
 			if (!hpbag2 && !pochta) 

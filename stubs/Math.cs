@@ -103,6 +103,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * System.Math.Clamp(t, 0f, 1f);
+        public static float Min(float a, float b) => a < b ? a : b;
     }
 
     public static class Random

@@ -15,6 +15,7 @@ public class ChestTests
         MyChar2 me = NewRun("Ko4ka");
         Vector3 at = me.transform.position;
         PlayerPrefs.SetInt("CHESTLOVER", 1);
+        me.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1, 0.6f);   // a second collider touches too
         sundukScr chest = Place(GameScene.Chest, at + new Vector3(3, 0, 0));
         Frames(1);
         float exp = me.expcur;
@@ -47,6 +48,13 @@ public class ChestTests
         me.transform.position = parcel.transform.position;
         Frames(1);
         Assert.Contains(FindAll<itemscr>(), i => i.name == "Badge(Clone)");
+
+        me.Aslava = 7800;
+        sundukScr[] parcels = Enumerable.Range(0, 1000).Select(i => Place(GameScene.Parcel, at + new Vector3(100 + 2 * i, 0, 0))).ToArray();
+        Frames(1);
+        Assert.All(parcels, p => Assert.Equal(52, p.chanceToU));
+        Assert.InRange(parcels.Count(p => p.unique), 450, 600);   // one roll at 52 in 100
+        foreach (sundukScr p in parcels) Object.Destroy(p.gameObject);
 
         sundukScr bag = Place(GameScene.Chest, at + new Vector3(0, 2, 6));
         bag.hpbag2 = true;

@@ -189,6 +189,10 @@ public class EnemyTests
         Assert.True(fame.tvs[1].GetComponent<Animator>().enabled);
         Assert.Equal(900, fame.slavneed);
         Assert.Equal((fame.slavcur - 600) / 300, fame.deadfill.fillAmount, 3);
+        Input.Click(0, Vector3.zero);
+        Frames(1);
+        Assert.Equal(me.Aslava, fame.slavcur);   // a click stops at the glory earned, short of 900
+        Assert.Equal(600, fame.slavpast);
 
         me.diasableBoss();
         Assert.False(me.BossBeaten2.activeSelf);

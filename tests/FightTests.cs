@@ -58,11 +58,16 @@ public class FightTests
         Assert.Equal(0, me.tempstealth);
 
         moves walker = Find<moves>();
+        walker.transform.position = walker.target.position + new Vector3(0, 0.26f, -5f);
+        Input.SetAxis("Vertical", 1);
+        Frames(1);
         walker.transform.position = walker.target.position + new Vector3(0, 0.26f, -2.5f);
         Frames(2);
+        Input.SetAxis("Vertical", 0);
         Assert.Equal("Hello, comrade.", walker.messtext.text);
         Assert.Equal(1, walker.target.GetComponent<greatscr>().number);
         Assert.True(walker.cc.isKinematic);
+        Assert.False(walker.thsAnim.GetBool("walk") || walker.steps.isPlaying);   // a stopped walker makes no steps
     }
 
     [Fact]

@@ -37,6 +37,14 @@ public class ItemTests
         Assert.Equal("Shovel", PlayerPrefs.GetString("weaponDiscrPR"));
         Assert.Equal("Shovel", me.WeaponInv.sprite.name);
 
+        itemscr hat = Put(0, me, new Vector3(0.3f, 0, 0));
+        hat.maxhp = 4;
+        Frames(2);
+        float hp = me.hp, maxhp = me.maxhp;
+        me.Equip();
+        Assert.Equal(maxhp + 4, me.maxhp);
+        Assert.Equal(hp + 4, me.hp);   // the hat's hp comes once
+
         itemscr badge = Put(4, me, new Vector3(0.3f, 0, 0));
         Frames(2);
         me.Equip();
@@ -152,6 +160,11 @@ public class TraderTests
         Assert.Equal("", t.priceTXT1.text);
         me.buy1();
         Assert.Equal(100 - price, me.rubli);
+        me.rubli = 100;
+        me.buy3();
+        Frames(1);
+        Assert.Equal(new[] { -1, -1 }, new[] { t.randomI1, t.randomI3 });   // two sold slots stay sold
+        Assert.Same(t.sold, me.good3.sprite);
 
         me.rubli = 0;
         me.buy2();

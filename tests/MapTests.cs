@@ -70,25 +70,29 @@ public class MapTests
         Assert.True(GameScene.Trader.activeSelf);
         Assert.Equal(GameScene.TradePlace + new Vector3(-2, 0.26f, 10), me.transform.position);
 
-        GameScene.Helper.roomnum = 7;
-        TravelScr treasure = Node(9, "a");
+        GameScene.Helper.roomnum = 3;
+        TravelScr treasure = Node(9, "a");   // the tier follows the room number, not the node's
         treasure.pressed();
         Frames(1);
         Assert.False(GameScene.Trader.activeSelf);
         sundukScr[] parcels = FindAll<sundukScr>().Where(s => s.pochta).ToArray();
         Assert.Equal(3, parcels.Length);
-        Assert.All(parcels, p => Assert.True(p.tier2 && !p.tier1 && !p.tier3));
+        Assert.All(parcels, p => Assert.True(p.tier1 && !p.tier2 && !p.tier3));
         Assert.Single(parcels, p => p.weapon);
 
-        GameScene.Nodes.First(n => n.QuestionB && !n.ShopB && !n.miniBossB).pressed();
-        Frames(1);
-        Assert.Equal(1, new[] { GameScene.Well, GameScene.Altar, GameScene.Lottery }.Count(g => g.activeSelf));
+        foreach (TravelScr question in GameScene.Nodes.Where(n => n.QuestionB && !n.ShopB && !n.miniBossB).Take(3))
+        {
+            question.pressed();
+            Frames(1);
+            Assert.Equal(1, new[] { GameScene.Well, GameScene.Altar, GameScene.Lottery }.Count(g => g.activeSelf));
+        }
 
         GameScene.Nodes.First(n => n.miniBossB && n.nomer < 10).pressed();
         Frames(1);
         Assert.False(GameScene.Well.activeSelf || GameScene.Altar.activeSelf || GameScene.Lottery.activeSelf);
         Assert.Equal("Brigadier(Clone)", Assert.Single(TraelHelper.RoomEn).name);
 
+        PlayerPrefs.SetString("uroven", "");   // never saved: level one, as at the homeland
         Node(19, "c").pressed();
         Frames(1);
         Assert.Equal("Boss1(Clone)", Assert.Single(TraelHelper.RoomEn).name);

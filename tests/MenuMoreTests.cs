@@ -147,10 +147,13 @@ public class EffectsAndAchievementTests
         Assert.Single(FindAll<DonDestr>());
         Assert.Contains("4", SteamUserStats.Stored);
         Assert.Equal(1, PlayerPrefs.GetFloat("ac4PR"));
+        me.transform.position = FindAll<PopravkiChoice>().Single(p => p.yes).transform.position;
+        Frames(1);   // achievement 66, saved only on quit
 
         Engine.LoadScene(0);
         Frames(3);
         Assert.Single(FindAll<DonDestr>());
+        Assert.Equal(1, DonDestr.ac66);
         Assert.Single(SteamUserStats.SetCalls, "4");
 
         DonDestr.perk = "drunk";

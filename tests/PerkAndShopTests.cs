@@ -80,6 +80,7 @@ public class PerkAndShopTests
         Assert.Equal("1/4", attack.points.text);
         Assert.Equal(1, PlayerPrefs.GetFloat("Attack"));
         Assert.Equal(atk + 1, me.atk);
+        Assert.Equal(me.atk, PlayerPrefs.GetFloat("atkPR"));
         attack.pressed();
         attack.atkUP();
         Assert.Equal(atk + 3, me.atk);
@@ -90,6 +91,7 @@ public class PerkAndShopTests
         UpgradeBtn up = GameScene.Upgrades[1];
         up.curF = 1; up.defUP(); up.damUP(); up.regUP();
         Assert.Equal(7 + 1, me.def);
+        Assert.Equal(me.def, PlayerPrefs.GetFloat("defPR"));
         Assert.Equal(1 + 1, me.dam);
         Assert.Equal(2, me.regenCH);
         float speed = me.speed, stealth = me.Cstealth;

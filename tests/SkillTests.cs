@@ -25,8 +25,10 @@ public class SkillTests
         TraelHelper.score = 200;
         InvisBtn invis = Button<InvisBtn>("invis");
         Frames(1);
+        Assert.True(invis.thsbtn.interactable);
         invis.pressed();
         Frames(1);
+        Assert.False(invis.thsbtn.interactable);   // spent until refilled
         Assert.Equal(4, me.steModif);
         Assert.Equal(me.Cstealth + 4, me.stealth);
         Assert.True(me.KGBist.activeSelf);
@@ -54,8 +56,10 @@ public class SkillTests
 
         BerserkBtn berserk = Button<BerserkBtn>("berserk");
         Frames(1);
+        Assert.True(berserk.thsbtn.interactable);
         berserk.pressed();
         Frames(1);
+        Assert.False(berserk.thsbtn.interactable);
         Assert.Equal(130, TraelHelper.score);
         Assert.Equal(11 * 0.1f, me.atk, 3);
         Assert.True(me.Yarost.activeSelf);
@@ -66,8 +70,10 @@ public class SkillTests
 
         StoneSkin stone = Button<StoneSkin>("stoneskin");
         Frames(1);
+        Assert.True(stone.thsbtn.interactable);
         stone.pressed();
         Frames(1);
+        Assert.False(stone.thsbtn.interactable);
         Assert.Equal(20, me.def);
         Assert.True(me.Kamen.activeSelf);
         Frames(9, 0.5f);
@@ -114,6 +120,9 @@ public class SkillTests
         Frames(20, 0.5f);
         Assert.Equal(1, Fill(frenzy).fillAmount);
         Assert.True(frenzy.thsbtn.interactable);
+        frenzy.pressed();
+        Frames(1);
+        Assert.False(frenzy.thsbtn.interactable);
 
         me.retrybtn();
         Frames(2);
