@@ -18,6 +18,10 @@ public class SaveAndGameOverTests
         Object.Instantiate(GameScene.Items[0], me.transform.position, Quaternion.identity);
         Frames(2);
         me.Equip();
+        Object.Instantiate(GameScene.Items[3], me.transform.position, Quaternion.identity);
+        Frames(2);
+        me.Equip();
+        Assert.Equal("Boots", me.obuvSPR.sprite.name);   // footwear is drawn where Start draws it
         GameScene.Nodes.First(n => n.nomer == 1 && n.EnB).pressed();
         Frames(1);
         TraelHelper.RoomEn[0].GetComponent<enscr>().hp = 0;
@@ -40,6 +44,7 @@ public class SaveAndGameOverTests
         Assert.Equal(4, me.hatN);
         Assert.Equal("Cap", me.hatDiscr.discrS);
         Assert.Equal("kepkaSPR", me.HeadwearInv.sprite.name);
+        Assert.Equal("shlepkSPR", me.obuvSPR.sprite.name);
         Assert.Equal(1, GameScene.Helper.roomnum);
         Assert.Equal(1, TraelHelper.score);
         Assert.All(GameScene.Nodes.Where(n => kinds.ContainsKey(n.name + n.row)),
