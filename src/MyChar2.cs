@@ -2223,17 +2223,14 @@ if (caninvis==false){
                     if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
                     {
                         hp = hp + st100.price*regenCH;
+                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                        b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
+                        b.GetComponent<Text>().color = Color.green;
                     }
                         GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
                         Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
-                    {
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
-                    b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
-                    b.GetComponent<Text>().color = Color.green;
-                    }
                     Destroy(regens[z]);
                 }
                 if (st100.atkup == true)
