@@ -1,10 +1,7 @@
-using System;
 using UnityEngine;
 
-// Token: 0x02000531 RID: 1329
 public class DonDestr : MonoBehaviour
 {
-	// Token: 0x060026C2 RID: 9922 RVA: 0x0017CC9C File Offset: 0x0017B09C
 	private void Start()
 	{
 		// The app ID is read from the running Steam client, so Steam must already be initialised
@@ -33,7 +30,6 @@ public class DonDestr : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060026C3 RID: 9923 RVA: 0x0017CDE4 File Offset: 0x0017B1E4
 	private void OnApplicationQuit()
 	{
 		// Every key written here must match a key read in Awake. A key saved here but never loaded
@@ -86,7 +82,6 @@ public class DonDestr : MonoBehaviour
 		PlayerPrefs.SetFloat("ac66PR", DonDestr.ac66);
 	}
 
-	// Token: 0x060026C4 RID: 9924 RVA: 0x0017D088 File Offset: 0x0017B488
 	public void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
@@ -152,7 +147,6 @@ public class DonDestr : MonoBehaviour
 		DonDestr.ac66 = PlayerPrefs.GetFloat("ac66PR");
 	}
 
-	// Token: 0x060026C5 RID: 9925 RVA: 0x0017E3ED File Offset: 0x0017C7ED
 	private void Update()
 	{
 		// The checks run every frame. Each one is guarded by its own per-session flag, so Steam is
@@ -965,348 +959,233 @@ public class DonDestr : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04002E6E RID: 11886
 	public Steamworks.CGameID m_GameID;
 
-	// Token: 0x04002E6F RID: 11887
 	public Steamworks.AppId_t appID;
 
-	// Token: 0x04002E73 RID: 11891
 	public static float ac1 = 0f;
 
-	// Token: 0x04002E74 RID: 11892
 	public static float ac2 = 0f;
 
-	// Token: 0x04002E75 RID: 11893
 	public static float ac3 = 0f;
 
-	// Token: 0x04002E76 RID: 11894
 	public static float ac4 = 0f;
 
-	// Token: 0x04002E77 RID: 11895
 	public static float ac5 = 0f;
 
-	// Token: 0x04002E78 RID: 11896
 	public static float ac6 = 0f;
 
-	// Token: 0x04002E79 RID: 11897
 	public static float ac7 = 0f;
 
-	// Token: 0x04002E7A RID: 11898
 	public static float ac8 = 0f;
 
-	// Token: 0x04002E7B RID: 11899
 	public static float ac9 = 0f;
 
-	// Token: 0x04002E7C RID: 11900
 	public static float ac10 = 0f;
 
-	// Token: 0x04002E7D RID: 11901
 	public static float ac11 = 0f;
 
-	// Token: 0x04002E7E RID: 11902
 	public static float ac12 = 0f;
 
-	// Token: 0x04002E7F RID: 11903
 	public static float ac13 = 0f;
 
-	// Token: 0x04002E80 RID: 11904
 	public static float ac14 = 0f;
 
-	// Token: 0x04002E81 RID: 11905
 	public static float ac15 = 0f;
 
-	// Token: 0x04002E82 RID: 11906
 	public static float ac16 = 0f;
 
-	// Token: 0x04002E83 RID: 11907
 	public static float ac17 = 0f;
 
-	// Token: 0x04002E84 RID: 11908
 	public static float ac18 = 0f;
 
-	// Token: 0x04002E85 RID: 11909
 	public static float ac19 = 0f;
 
-	// Token: 0x04002E86 RID: 11910
 	public static float ac21 = 0f;
 
-	// Token: 0x04002E87 RID: 11911
 	public static float ac22 = 0f;
 
-	// Token: 0x04002E88 RID: 11912
 	public static float ac23 = 0f;
 
-	// Token: 0x04002E89 RID: 11913
 	public static float ac24 = 0f;
 
-	// Token: 0x04002E8A RID: 11914
 	public static float ac25 = 0f;
 
-	// Token: 0x04002E8B RID: 11915
 	public static float ac26 = 0f;
 
-	// Token: 0x04002E8C RID: 11916
 	public static float ac27 = 0f;
 
-	// Token: 0x04002E8D RID: 11917
 	public static float ac28 = 0f;
 
-	// Token: 0x04002E8E RID: 11918
 	public static float ac29 = 0f;
 
-	// Token: 0x04002E8F RID: 11919
 	public static float ac30 = 0f;
 
-	// Token: 0x04002E90 RID: 11920
 	public static float ac31 = 0f;
 
-	// Token: 0x04002EA1 RID: 11937
 	public static float ac48 = 0f;
 
-	// Token: 0x04002EA2 RID: 11938
 	public static float ac51 = 0f;
 
-	// Token: 0x04002EA3 RID: 11939
 	public static float ac52 = 0f;
 
-	// Token: 0x04002EA4 RID: 11940
 	public static float ac53 = 0f;
 
-	// Token: 0x04002EA5 RID: 11941
 	public static float ac54 = 0f;
 
-	// Token: 0x04002EA6 RID: 11942
 	public static float ac55 = 0f;
 
-	// Token: 0x04002EA7 RID: 11943
 	public static float ac56 = 0f;
 
-	// Token: 0x04002EA8 RID: 11944
 	public static float ac57 = 0f;
 
-	// Token: 0x04002EA9 RID: 11945
 	public static float ac58 = 0f;
 
-	// Token: 0x04002EAA RID: 11946
 	public static float ac59 = 0f;
 
-	// Token: 0x04002EAB RID: 11947
 	public static float ac60 = 0f;
 
-	// Token: 0x04002EAC RID: 11948
 	public static float ac61 = 0f;
 
-	// Token: 0x04002EAD RID: 11949
 	public static float ac62 = 0f;
 
-	// Token: 0x04002EAE RID: 11950
 	public static float ac63 = 0f;
 
-	// Token: 0x04002EAF RID: 11951
 	public static float ac64 = 0f;
 
-	// Token: 0x04002EB0 RID: 11952
 	public static float ac65 = 0f;
 
-	// Token: 0x04002EB1 RID: 11953
 	public static float ac66 = 0f;
 
-	// Token: 0x04002EB2 RID: 11954
 	private bool d1;
 
-	// Token: 0x04002EB3 RID: 11955
 	private bool d2;
 
-	// Token: 0x04002EB4 RID: 11956
 	private bool d3;
 
-	// Token: 0x04002EB5 RID: 11957
 	private bool d4;
 
-	// Token: 0x04002EB6 RID: 11958
 	private bool d5;
 
-	// Token: 0x04002EB7 RID: 11959
 	private bool d6;
 
-	// Token: 0x04002EB8 RID: 11960
 	private bool d7;
 
-	// Token: 0x04002EB9 RID: 11961
 	private bool d8;
 
-	// Token: 0x04002EBA RID: 11962
 	private bool d9;
 
-	// Token: 0x04002EBB RID: 11963
 	private bool d10;
 
-	// Token: 0x04002EBC RID: 11964
 	private bool d11;
 
-	// Token: 0x04002EBD RID: 11965
 	private bool d12;
 
-	// Token: 0x04002EBE RID: 11966
 	private bool d13;
 
-	// Token: 0x04002EBF RID: 11967
 	private bool d14;
 
-	// Token: 0x04002EC0 RID: 11968
 	private bool d15;
 
-	// Token: 0x04002EC1 RID: 11969
 	private bool d16;
 
-	// Token: 0x04002EC2 RID: 11970
 	private bool d17;
 
-	// Token: 0x04002EC3 RID: 11971
 	private bool d18;
 
-	// Token: 0x04002EC4 RID: 11972
 	private bool d19;
 
-	// Token: 0x04002EC5 RID: 11973
 	private bool d20;
 
-	// Token: 0x04002EC6 RID: 11974
 	private bool d21;
 
-	// Token: 0x04002EC7 RID: 11975
 	private bool d22;
 
-	// Token: 0x04002EC8 RID: 11976
 	private bool d23;
 
-	// Token: 0x04002EC9 RID: 11977
 	private bool d24;
 
-	// Token: 0x04002ECA RID: 11978
 	private bool d25;
 
-	// Token: 0x04002ECB RID: 11979
 	private bool d26;
 
-	// Token: 0x04002ECC RID: 11980
 	private bool d27;
 
-	// Token: 0x04002ECD RID: 11981
 	private bool d28;
 
-	// Token: 0x04002ECE RID: 11982
 	private bool d29;
 
-	// Token: 0x04002ECF RID: 11983
 	private bool d30;
 
-	// Token: 0x04002ED0 RID: 11984
 	private bool d31;
 
-	// Token: 0x04002ED1 RID: 11985
 	private bool d32;
 
-	// Token: 0x04002ED2 RID: 11986
 	private bool d33;
 
-	// Token: 0x04002ED3 RID: 11987
 	private bool d34;
 
-	// Token: 0x04002ED4 RID: 11988
 	private bool d35;
 
-	// Token: 0x04002ED5 RID: 11989
 	private bool d36;
 
-	// Token: 0x04002ED6 RID: 11990
 	private bool d37;
 
-	// Token: 0x04002ED7 RID: 11991
 	private bool d38;
 
-	// Token: 0x04002ED8 RID: 11992
 	private bool d39;
 
-	// Token: 0x04002ED9 RID: 11993
 	private bool d40;
 
-	// Token: 0x04002EDA RID: 11994
 	private bool d41;
 
-	// Token: 0x04002EDB RID: 11995
 	private bool d42;
 
-	// Token: 0x04002EDC RID: 11996
 	private bool d43;
 
-	// Token: 0x04002EDD RID: 11997
 	private bool d44;
 
-	// Token: 0x04002EDE RID: 11998
 	private bool d45;
 
-	// Token: 0x04002EDF RID: 11999
 	private bool d46;
 
-	// Token: 0x04002EE0 RID: 12000
 	private bool d47;
 
-	// Token: 0x04002EE1 RID: 12001
 	private bool d48;
 
-	// Token: 0x04002EE2 RID: 12002
 	private bool d51;
 
-	// Token: 0x04002EE3 RID: 12003
 	private bool d52;
 
-	// Token: 0x04002EE4 RID: 12004
 	private bool d53;
 
-	// Token: 0x04002EE5 RID: 12005
 	private bool d54;
 
-	// Token: 0x04002EE6 RID: 12006
 	private bool d55;
 
-	// Token: 0x04002EE7 RID: 12007
 	private bool d56;
 
-	// Token: 0x04002EE8 RID: 12008
 	private bool d57;
 
-	// Token: 0x04002EE9 RID: 12009
 	private bool d58;
 
-	// Token: 0x04002EEA RID: 12010
 	private bool d59;
 
-	// Token: 0x04002EEB RID: 12011
 	private bool d60;
 
-	// Token: 0x04002EEC RID: 12012
 	private bool d61;
 
-	// Token: 0x04002EED RID: 12013
 	private bool d62;
 
-	// Token: 0x04002EEE RID: 12014
 	private bool d63;
 
-	// Token: 0x04002EEF RID: 12015
 	private bool d64;
 
-	// Token: 0x04002EF0 RID: 12016
 	private bool d65;
 
-	// Token: 0x04002EF1 RID: 12017
 	private bool d66;
 
-	// Token: 0x04002EF2 RID: 12018
 	public static float effectsOFF;
 
-	// Token: 0x04002EF3 RID: 12019
 	public static string perk;
 }

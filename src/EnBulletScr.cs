@@ -1,10 +1,7 @@
-using System;
 using UnityEngine;
 
-// Token: 0x02000535 RID: 1333
 public class EnBulletScr : MonoBehaviour
 {
-	// Token: 0x060026D8 RID: 9944 RVA: 0x0018052D File Offset: 0x0017E92D
 	private void Start()
 	{
 		// This reads MyChar2.plr once at spawn, so the player object must exist before any bullet
@@ -13,7 +10,6 @@ public class EnBulletScr : MonoBehaviour
 		this.target = MyChar2.plr;
 	}
 
-	// Token: 0x060026D9 RID: 9945 RVA: 0x0018054C File Offset: 0x0017E94C
 	private void Update()
 	{
 		// The step is speed units per frame and is not multiplied by Time.deltaTime, so flight
@@ -61,27 +57,19 @@ public class EnBulletScr : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04002EFD RID: 12029
 	public GameObject target;
 
-	// Token: 0x04002EFE RID: 12030
 	public GameObject bloodpart;
 
-	// Token: 0x04002EFF RID: 12031
 	public MyChar2 st2;
 
-	// Token: 0x04002F00 RID: 12032
 	public float damage;
 
-	// Token: 0x04002F01 RID: 12033
 	public float speed;
 
-	// Token: 0x04002F02 RID: 12034
 	public bool slepovuha;
 
-	// Token: 0x04002F03 RID: 12035
 	public bool intimidate;
 
-	// Token: 0x04002F04 RID: 12036
 	public bool bullet;
 }

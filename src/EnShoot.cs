@@ -1,15 +1,11 @@
-using System;
 using UnityEngine;
 
-// Token: 0x02000536 RID: 1334
 public class EnShoot : MonoBehaviour
 {
-	// Token: 0x060026DA RID: 9946 RVA: 0x00028BE9 File Offset: 0x00026FE9
 	private void Start()
 	{
 	}
 
-	// Token: 0x060026DB RID: 9947 RVA: 0x00180760 File Offset: 0x0017EB60
 	private void shot()
 	{
 		this.dimP.Play();
@@ -24,7 +20,6 @@ public class EnShoot : MonoBehaviour
 		gameObject.GetComponent<EnBulletScr>().damage = this.st2.dam;
 	}
 
-	// Token: 0x060026DC RID: 9948 RVA: 0x0018088D File Offset: 0x0017EC8D
 	private void Update()
 	{
 		// The IsInvoking guard allows only one pending shot at a time, so this fires at most once
@@ -37,21 +32,15 @@ public class EnShoot : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04002F05 RID: 12037
 	public GameObject ShotLight;
 
-	// Token: 0x04002F06 RID: 12038
 	public GameObject ShotSound;
 
-	// Token: 0x04002F07 RID: 12039
 	public ParticleSystem shotP;
 
-	// Token: 0x04002F08 RID: 12040
 	public ParticleSystem dimP;
 
-	// Token: 0x04002F09 RID: 12041
 	public enscr st2;
 
-	// Token: 0x04002F0A RID: 12042
 	public GameObject bullet;
 }
