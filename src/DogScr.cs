@@ -114,7 +114,7 @@ chancetohit=50;
                    }
 
       if (chancetohit>=Random.Range(0, 100)){
-         GameObject particle=Instantiate(st2.enblood, new Vector3 (target.transform.position.x,-5.5f,target.transform.position.z+0.14f), Quaternion.Euler(270,0,0)) as GameObject;
+         GameObject particle=Instantiate(st2.enblood, new Vector3 (target.transform.position.x,-5.5f,target.transform.position.z+0.14f), Quaternion.Euler(270,0,0));
 Destroy(particle, 2);
 
 st3.hp-=DogDam*Random.Range(0.5f,1f);
@@ -127,7 +127,7 @@ st3.hpimg.fillAmount = st3.hp/st3.maxhp;
 			else {
 
 
-			 GameObject particle=Instantiate(st2.collparticle, new Vector3 (target.transform.position.x,-5.5f,target.transform.position.z+0.14f), Quaternion.Euler(270,0,0)) as GameObject;
+			 GameObject particle=Instantiate(st2.collparticle, new Vector3 (target.transform.position.x,-5.5f,target.transform.position.z+0.14f), Quaternion.Euler(270,0,0));
 
 Destroy(particle, 2);
 hurt=true;
@@ -151,7 +151,7 @@ chancen=50;
 
 //damage me
          if(chancen<Random.Range(0, 100)){
-         GameObject particle=Instantiate(st2.collparticle, new Vector3 (transform.position.x,-5.5f,transform.position.z), Quaternion.Euler(270,0,0)) as GameObject;
+         GameObject particle=Instantiate(st2.collparticle, new Vector3 (transform.position.x,-5.5f,transform.position.z), Quaternion.Euler(270,0,0));
 
 Destroy(particle, 2);
 hurt=true;
@@ -159,7 +159,7 @@ hurt=true;
 
          else {
 
-         GameObject particle=Instantiate(st2.bloodpart, new Vector3 (transform.position.x,-5.5f,transform.position.z), Quaternion.Euler(270,0,0)) as GameObject;
+         GameObject particle=Instantiate(st2.bloodpart, new Vector3 (transform.position.x,-5.5f,transform.position.z), Quaternion.Euler(270,0,0));
 Destroy(particle, 2);
 hp-=st3.dam*Random.Range(0.5f,2f);
 hpimg.fillAmount =hp/DogMaxhp ;

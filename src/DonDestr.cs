@@ -10,7 +10,7 @@ public class DonDestr : MonoBehaviour
 		this.m_GameID = new Steamworks.CGameID(Steamworks.SteamUtils.GetAppID());
 		// Inside one fixed calendar window this grants achievement "31" at every start, whatever
 		// is saved.
-		if ((double)System.DateTime.Now.Month == 4.0 && (double)System.DateTime.Now.Day > 27.0 && System.DateTime.Now.Year == 2019)
+		if (System.DateTime.Now.Month == 4 && System.DateTime.Now.Day > 27 && System.DateTime.Now.Year == 2019)
 		{
 			Steamworks.SteamUserStats.SetAchievement("31");
 			Steamworks.SteamUserStats.StoreStats();
@@ -21,7 +21,7 @@ public class DonDestr : MonoBehaviour
 		}
 		// This is the second half of the same window: the first check covers late days of one
 		// month, this one the first days of the next month.
-		if ((double)System.DateTime.Now.Month == 5.0 && (double)System.DateTime.Now.Day < 6.0 && System.DateTime.Now.Year == 2019)
+		if (System.DateTime.Now.Month == 5 && System.DateTime.Now.Day < 6 && System.DateTime.Now.Year == 2019)
 		{
 			Steamworks.SteamUserStats.SetAchievement("31");
 			Steamworks.SteamUserStats.StoreStats();

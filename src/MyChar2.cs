@@ -1460,7 +1460,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                     }
                     if (st2.atkB==true)
                     {
-                        GameObject a = Instantiate(enblood, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                        GameObject a = Instantiate(enblood, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0));
                         Destroy(a, 2);
                     st2.hp=st2.hp-dam;
                     if (poison > 0) {
@@ -1479,7 +1479,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                                     st2.Burning = st2.Burning + 1;
                                 }
 
-                                GameObject fire = Instantiate(burning, new Vector3(transform.position.x, -5.5f, transform.position.z),Quaternion.Euler(270,0,0)) as GameObject;
+                                GameObject fire = Instantiate(burning, new Vector3(transform.position.x, -5.5f, transform.position.z),Quaternion.Euler(270,0,0));
                                 // The flame is parented to the enemy so that it follows it. Its
                                 // scale and local position are set after parenting because
                                 // parenting keeps the world transform.
@@ -1493,7 +1493,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                     }
                     if (st2.atkB==false)
                     {
-                        GameObject a = Instantiate(kritpart, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                        GameObject a = Instantiate(kritpart, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0));
                         Destroy(a, 2);
 
                         // With stunback, an unaware target is stunned and takes dam*3. Because
@@ -1545,7 +1545,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                 // particle and the hurt flags.
                 if (chancetohit < UnityEngine.Random.Range(0, 100))
                 {
-                    GameObject a= Instantiate(collparticle, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                    GameObject a= Instantiate(collparticle, new Vector3(TraelHelper.RoomEn[i].transform.position.x, -5.5f, TraelHelper.RoomEn[i].transform.position.z+0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hurt=true;
                     st2.hurt=true;
@@ -1562,7 +1562,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
 ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                     if (chancen < UnityEngine.Random.Range(0, 100)&&st2.stuned==false&&st2.atkB==true)
                     {
-                    GameObject a= Instantiate(collparticle, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0))as GameObject;
+                    GameObject a= Instantiate(collparticle, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hurt = true;
                     st2.hurt = true;
@@ -1577,19 +1577,19 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                         {
                             if (25 >= UnityEngine.Random.Range(0, 100))
                             {
-                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0)) as GameObject;
+                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0));
                                 Destroy(a, 2);
                                 hurt = true;
                                 st2.hurt = true;
                             }
                             else
                             {
-                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0)) as GameObject;
+                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                                 Destroy(a, 2);
                                 // Random.Range(1,1) returns 1, so the damage taken is st2.dam
                                 // scaled only by berserk.
                                 hp = hp - st2.dam*UnityEngine.Random.Range(1,1)*berserk;
-                                GameObject b = Instantiate(StatText,new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.Euler(0,0,0)) as GameObject;
+                                GameObject b = Instantiate(StatText,new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.Euler(0,0,0));
                                 b.GetComponent<Text>().text = "HP - " + (st2.dam * UnityEngine.Random.Range(1, 1) * berserk).ToString();
                                 hpimg.fillAmount = hp / maxhp;
                                 dameff.enabled = true;
@@ -1601,14 +1601,14 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                         {
                             if (50 >= UnityEngine.Random.Range(0, 100))
                             {
-                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0)) as GameObject;
+                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0));
                                 Destroy(a, 2);
                                 hurt = true;
                                 st2.hurt = true;
                             }
                             else
                             {
-                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0)) as GameObject;
+                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                                 Destroy(a, 2);
                                 hp = hp - st2.dam * UnityEngine.Random.Range(1, 1)*berserk;
                                 hpimg.fillAmount = hp / maxhp;
@@ -1619,7 +1619,7 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                         }
                         if (avoidD == 0)
                         {
-                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0)) as GameObject;
+                                GameObject a = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                                 Destroy(a, 2);
                                 hp = hp - st2.dam * UnityEngine.Random.Range(1, 1) * berserk;
                                 hpimg.fillAmount = hp / maxhp;
@@ -2205,12 +2205,12 @@ if (caninvis==false){
                 RegenPrice st100=regens[z].GetComponent<RegenPrice>();
                 if (st100.tvcrap == true && st100.canpick == true)
                 {
-                        GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                        GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                         Destroy(a, 2);
                     TraelHelper.score = TraelHelper.score + st100.price;
                     Aslava = Aslava + st100.price;
                     PlayerPrefs.SetFloat("scorePR", TraelHelper.score);
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.y + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.z + UnityEngine.Random.Range(-0.2f, 0.2f)), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.y + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.z + UnityEngine.Random.Range(-0.2f, 0.2f)), Quaternion.Euler(0, 0, 0));
                     b.GetComponent<Text>().text = ((int)st100.price).ToString();
                     b.GetComponent<Text>().color = Color.black;
                     Destroy(regens[z]);
@@ -2223,11 +2223,11 @@ if (caninvis==false){
                     if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
                     {
                         hp = hp + st100.price*regenCH;
-                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
                         b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
                         b.GetComponent<Text>().color = Color.green;
                     }
-                        GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                        GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                         Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
@@ -2237,11 +2237,11 @@ if (caninvis==false){
                 {
                     Catk = Catk + st100.price;
                     atk = (Catk + Oatk + Watk + Jatk + Hatk + Batk + Fatk)*atkModif;
-                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
                     b.GetComponent<Text>().text = "ATK + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2259,11 +2259,11 @@ if (caninvis==false){
                     // The defence and damage pickups rebuild their totals without the active
                     // modifier. The next normalize or modifier update reapplies it.
                     def = (Cdef + Odef + Wdef + Jdef + Hdef + Bdef + Fdef);
-                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
                     b.GetComponent<Text>().text = "DEF + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2280,11 +2280,11 @@ if (caninvis==false){
                     Cdam = Cdam + st100.price;
                     dam = (Cdam + Odam + WBdam + Jdam + Hdam + Bdam + Fdam);
                     DonDestr.ac13=1;
-                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
                     b.GetComponent<Text>().text = "DAM + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2303,11 +2303,11 @@ if (caninvis==false){
                     float a1 = UnityEngine.Random.Range(st100.price - 5, st100.price + 5);
                     rubli = rubli + a1;
                     DonDestr.ac12=1;
-                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                    GameObject a= Instantiate(st100.collectsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
                     b.GetComponent<Text>().text = "RUB + " + ((int)a1).ToString();
                     b.GetComponent<Text>().color = Color.yellow;
                     Destroy(regens[z]);
@@ -2522,7 +2522,7 @@ if (caninvis==false){
             // inside.
             if (Vector3.Distance(transform.position, kust[i].transform.position) < 0.6f && kust[i].transform.position.z-transform.position.z>-0.76f&& kust[i].transform.position.z-transform.position.z<0f && was == false)
             {
-                GameObject a= Instantiate(kustsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0)) as GameObject;
+                GameObject a= Instantiate(kustsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                 Destroy(a, 2);
                 thiskust = kust[i];
                 was = true;

@@ -163,7 +163,7 @@ public class sundukScr : MonoBehaviour {
 				for (int i = 0; i < rand; i++)
 				{
 					// Each drop spawns at a fixed height of -5.5, turned 180 degrees.
-					GameObject thing = Instantiate (prizes [Random.Range (0, prizes.Length)], new Vector3 (transform.position.x, -5.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+					GameObject thing = Instantiate (prizes [Random.Range (0, prizes.Length)], new Vector3 (transform.position.x, -5.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 					torque.x=Random.Range(-100,100);
 					// The upward push is always 300. The sideways push is -100 to 99 on each axis,
 					// since the int range excludes the top.
@@ -188,19 +188,19 @@ public class sundukScr : MonoBehaviour {
                     {
                         if (tier1)
                         {
-                            GameObject thing1 = Instantiate(items1[Random.Range(0, items1.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing1 = Instantiate(items1[Random.Range(0, items1.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing1.GetComponent<itemscr>().opened = 1;
 
                         }
                         if (tier2)
                         {
-                            GameObject thing2 = Instantiate(items2[Random.Range(0, items2.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing2 = Instantiate(items2[Random.Range(0, items2.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing2.GetComponent<itemscr>().opened = 1;
 
                         }
                         if (tier3)
                         {
-                            GameObject thing3 = Instantiate(items3[Random.Range(0, items3.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing3 = Instantiate(items3[Random.Range(0, items3.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing3.GetComponent<itemscr>().opened = 1;
 
                         }
@@ -211,19 +211,19 @@ public class sundukScr : MonoBehaviour {
                     {
                         if (tier1)
                         {
-                            GameObject thing1 = Instantiate(weapons1[Random.Range(0, weapons1.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing1 = Instantiate(weapons1[Random.Range(0, weapons1.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing1.GetComponent<itemscr>().opened = 1;
 
                         }
                         if (tier2)
                         {
-                            GameObject thing2 = Instantiate(weapons2[Random.Range(0, weapons2.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing2 = Instantiate(weapons2[Random.Range(0, weapons2.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing2.GetComponent<itemscr>().opened = 1;
 
                         }
                         if (tier3)
                         {
-                            GameObject thing3 = Instantiate(weapons3[Random.Range(0, weapons3.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0)) as GameObject;
+                            GameObject thing3 = Instantiate(weapons3[Random.Range(0, weapons3.Length)], new Vector3(transform.position.x, -4.5f, transform.position.z), Quaternion.Euler(0, 180, 0));
                             thing3.GetComponent<itemscr>().opened = 1;
 
                         }
@@ -237,57 +237,57 @@ public class sundukScr : MonoBehaviour {
 					// entries. Below 2000 fame, a unique parcel spawns nothing.
 					if(st2.Aslava>=2000 && st2.Aslava<2500)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 3)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 3)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=2500 && st2.Aslava<3500)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 6)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 6)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=3500 && st2.Aslava<4200)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 9)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 9)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=4200 && st2.Aslava<4800)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 12)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 12)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=4800 && st2.Aslava<5300)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 15)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 15)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=5300 && st2.Aslava<5600)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range(0, 18)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range(0, 18)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=5600 && st2.Aslava<6000)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 21)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 21)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=6000 && st2.Aslava<6500)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 24)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 24)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=6500 && st2.Aslava<7200)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 27)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 27)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=7200 && st2.Aslava<7800)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 30)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 30)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 					if(st2.Aslava>=7800)
 					{
-						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 33)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+						GameObject thing1 = Instantiate (itemsU[Random.Range (0, 33)], new Vector3 (transform.position.x, -4.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 						thing1.GetComponent<itemscr> ().opened = 1;
 					}
 				}

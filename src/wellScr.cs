@@ -30,7 +30,7 @@ public class wellScr : MonoBehaviour
 			st2.rubli -= 5;
 			spilled++;
 			st2.RublTXT.text = ((int)st2.rubli).ToString();
-			GameObject collparticle1 = Instantiate (collparticle, new Vector3(transform.position.x,-5.5f,transform.position.z+0.14f), Quaternion.Euler(270,0,0)) as GameObject;
+			GameObject collparticle1 = Instantiate (collparticle, new Vector3(transform.position.x,-5.5f,transform.position.z+0.14f), Quaternion.Euler(270,0,0));
 
 			Destroy (collparticle1,2);
 		}
@@ -41,7 +41,7 @@ public class wellScr : MonoBehaviour
 		
 		if (spilled > chanceToDrop) 
 		{
-			GameObject prix = Instantiate (prizes [Random.Range (0, prizes.Length)], new Vector3 (transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler (0, 180, 0)) as GameObject;
+			GameObject prix = Instantiate (prizes [Random.Range (0, prizes.Length)], new Vector3 (transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler (0, 180, 0));
 			// The next prize comes 4 to 13 tosses later.
 			chanceToDrop += Random.Range (4, 14);
 			prix.GetComponent<itemscr> ().opened = 1;
