@@ -50,7 +50,7 @@ public class BulletScr : MonoBehaviour
                     }
 
                 st2.hpimg.fillAmount = st2.hp / st2.maxhp;
-                GameObject H = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
+                Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                 Destroy(gameObject);
             }
             // A slepovuha bullet deals no damage; it stuns the target for 2 instead.
@@ -58,7 +58,7 @@ public class BulletScr : MonoBehaviour
             {
                 st2.stuned = true;
                 st2.stunTimer = 2;
-                GameObject H = Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
+                Instantiate(bloodpart, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                 Destroy(gameObject);
             }
         }
