@@ -166,9 +166,9 @@ public class BowBtn : MonoBehaviour
                         MyChar2.babah = true;
                         dimP.Play();
                         shotP.Play();
-                        GameObject H = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.Euler(0, 0, 0));
-                        Instantiate(ShotLight, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.Euler(0, 0, 0));
-                        GameObject H3 = Instantiate(ShotSound, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.Euler(0, 0, 0));
+                        GameObject H = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
+                        Instantiate(ShotLight, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
+                        GameObject H3 = Instantiate(ShotSound, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
                         st2 = H.gameObject.GetComponent<BulletScr>();
                         st2.target = TraelHelper.RoomEn[i];
                         slct = false;

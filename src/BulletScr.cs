@@ -44,7 +44,7 @@ public class BulletScr : MonoBehaviour
                             st2.Burning += 1;
                             GameObject burning2 = Instantiate(burning, new Vector3(transform.position.x, -5.5f, transform.position.z), Quaternion.Euler(270, 0, 0));
                             burning2.transform.parent = target.transform;
-                            burning2.transform.localScale = new Vector3(1, 1, 1);
+                            burning2.transform.localScale = Vector3.one;
                             burning2.transform.localPosition = new Vector3(-0.15f, 1f, 45000f);
                         }
                     }

@@ -208,7 +208,7 @@ transform.position=new Vector3( player.transform.position.x,player.transform.pos
 
          
          if(agred==true && target!=null && inactive==false){
-cc.destination=target.transform.position+new Vector3(0,0,0);
+cc.destination=target.transform.position;
             if ( target.transform.position.x< transform.position.x){
 this.transform.localScale = new Vector3(-scaleX, this.transform.localScale.y, 0.00001f);
 }

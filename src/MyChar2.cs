@@ -1484,7 +1484,7 @@ PlayerPrefs.SetInt("DIVMIR",0);
                                 // scale and local position are set after parenting because
                                 // parenting keeps the world transform.
                                 fire.transform.parent = TraelHelper.RoomEn[i].transform;
-                                fire.transform.localScale=new Vector3(1,1,1);
+                                fire.transform.localScale=Vector3.one;
                                 fire.transform.localPosition = new Vector3(-0.15f, 1, 45000);
                             }
                         }
@@ -1577,7 +1577,7 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                         {
                             if (25 >= UnityEngine.Random.Range(0, 100))
                             {
-                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0));
+                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.identity);
                                 Destroy(a, 2);
                                 hurt = true;
                                 st2.hurt = true;
@@ -1589,7 +1589,7 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                                 // Random.Range(1,1) returns 1, so the damage taken is st2.dam
                                 // scaled only by berserk.
                                 hp = hp - st2.dam*UnityEngine.Random.Range(1,1)*berserk;
-                                GameObject b = Instantiate(StatText,new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.Euler(0,0,0));
+                                GameObject b = Instantiate(StatText,new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity);
                                 b.GetComponent<Text>().text = "HP - " + (st2.dam * UnityEngine.Random.Range(1, 1) * berserk).ToString();
                                 hpimg.fillAmount = hp / maxhp;
                                 dameff.enabled = true;
@@ -1601,7 +1601,7 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                         {
                             if (50 >= UnityEngine.Random.Range(0, 100))
                             {
-                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.Euler(0, 0, 0));
+                                GameObject a = Instantiate(dodgeparticle, new Vector3(transform.position.x, -5.5f, transform.position.z - 0.3f), Quaternion.identity);
                                 Destroy(a, 2);
                                 hurt = true;
                                 st2.hurt = true;
@@ -2210,7 +2210,7 @@ if (caninvis==false){
                     TraelHelper.score = TraelHelper.score + st100.price;
                     Aslava = Aslava + st100.price;
                     PlayerPrefs.SetFloat("scorePR", TraelHelper.score);
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.y + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.z + UnityEngine.Random.Range(-0.2f, 0.2f)), Quaternion.Euler(0, 0, 0));
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.y + UnityEngine.Random.Range(-0.2f, 0.2f), transform.position.z + UnityEngine.Random.Range(-0.2f, 0.2f)), Quaternion.identity);
                     b.GetComponent<Text>().text = ((int)st100.price).ToString();
                     b.GetComponent<Text>().color = Color.black;
                     Destroy(regens[z]);
@@ -2223,7 +2223,7 @@ if (caninvis==false){
                     if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
                     {
                         hp = hp + st100.price*regenCH;
-                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                         b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
                         b.GetComponent<Text>().color = Color.green;
                     }
@@ -2241,7 +2241,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                     b.GetComponent<Text>().text = "ATK + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2263,7 +2263,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                     b.GetComponent<Text>().text = "DEF + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2284,7 +2284,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                     b.GetComponent<Text>().text = "DAM + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2307,7 +2307,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                     b.GetComponent<Text>().text = "RUB + " + ((int)a1).ToString();
                     b.GetComponent<Text>().color = Color.yellow;
                     Destroy(regens[z]);

@@ -24,7 +24,7 @@ public class PsevdoRandom : MonoBehaviour
         {
             // A spawned point is reset to the origin so it is not used again unless the origin is
             // itself within 20 units.
-            if (cigarchance > 50 && Vector3.Distance(transform.position, cigarsV[df]) < 20f) { Instantiate(cigar, cigarsV[df], Quaternion.Euler(0, 180, 0)); cigarchance-=50; cigarsV[df] = new Vector3(0,0,0); }
+            if (cigarchance > 50 && Vector3.Distance(transform.position, cigarsV[df]) < 20f) { Instantiate(cigar, cigarsV[df], Quaternion.Euler(0, 180, 0)); cigarchance-=50; cigarsV[df] = Vector3.zero; }
             // Each nearby point raises the chance by 20 to 119 while it is at most 100, so a few
             // calls are needed before a spawn.
             if (cigarchance <= 100 && Vector3.Distance(transform.position, cigarsV[df]) < 20f) { cigarchance+=Random.Range(20,120); }
@@ -32,7 +32,7 @@ public class PsevdoRandom : MonoBehaviour
 
         for (int ff = 0; ff < sunduki.Count; ff++)
         {
-            if (sundukchance > 50 && Vector3.Distance(transform.position, sunduksV[ff]) < 20f) { Instantiate(sunduk, sunduksV[ff], Quaternion.Euler(0, 180, 0)); sundukchance-=50; sunduksV[ff] = new Vector3(0,0,0); }
+            if (sundukchance > 50 && Vector3.Distance(transform.position, sunduksV[ff]) < 20f) { Instantiate(sunduk, sunduksV[ff], Quaternion.Euler(0, 180, 0)); sundukchance-=50; sunduksV[ff] = Vector3.zero; }
             if (sundukchance <= 100 && Vector3.Distance(transform.position, sunduksV[ff]) < 20f) { sundukchance+=Random.Range(40,80); }
         }
     }

@@ -45,7 +45,7 @@ public class RegenPrice : MonoBehaviour
         // Falls until y is -5.7; rubl items keep their height.
         if (transform.position.y > -5.7f && !rubl)
         {
-            transform.Translate(new Vector3(0,-1,0) * 0.05f);
+            transform.Translate(Vector3.down * 0.05f);
         }
     }
 }

@@ -29,10 +29,10 @@ public class SacrificeScr : MonoBehaviour
     {
         // Thresholds 3, 15, 25 and 35 of spilled blood; each cr flag makes its prize drop only
         // once.
-        if (!cr1 && spilled > 3f) { GameObject g = Instantiate(prizes1[Random.Range(0, prizes1.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler(0, 0, 0)); cr1 = true; g.GetComponent<itemscr>().opened = 1; }
-        if (!cr2 && spilled > 15f) { GameObject g = Instantiate(prizes2[Random.Range(0, prizes2.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler(0, 0, 0)); cr2 = true; g.GetComponent<itemscr>().opened = 1; }
-        if (!cr3 && spilled > 25f) { GameObject g = Instantiate(prizes3[Random.Range(0, prizes3.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler(0, 0, 0)); cr3 = true; g.GetComponent<itemscr>().opened = 1; }
-        if (!cr4 && spilled > 35f) { GameObject g = Instantiate(prizes4[Random.Range(0, prizes4.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.Euler(0, 0, 0)); cr4 = true; g.GetComponent<itemscr>().opened = 1; }
+        if (!cr1 && spilled > 3f) { GameObject g = Instantiate(prizes1[Random.Range(0, prizes1.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.identity); cr1 = true; g.GetComponent<itemscr>().opened = 1; }
+        if (!cr2 && spilled > 15f) { GameObject g = Instantiate(prizes2[Random.Range(0, prizes2.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.identity); cr2 = true; g.GetComponent<itemscr>().opened = 1; }
+        if (!cr3 && spilled > 25f) { GameObject g = Instantiate(prizes3[Random.Range(0, prizes3.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.identity); cr3 = true; g.GetComponent<itemscr>().opened = 1; }
+        if (!cr4 && spilled > 35f) { GameObject g = Instantiate(prizes4[Random.Range(0, prizes4.Length)], new Vector3(transform.position.x-1, -5.5f, transform.position.z), Quaternion.identity); cr4 = true; g.GetComponent<itemscr>().opened = 1; }
 
         if (Vector3.Distance(transform.position, MyChar2.plr.transform.position) < 0.6)
         {

@@ -368,7 +368,7 @@ public class enscr : MonoBehaviour
 				
 				if (Vector3.Distance(transform.position, player.transform.position) < 2)
 				{
-				Instantiate(DeathSound[Random.Range(0, DeathSound.Length)], new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 0, 0));
+				Instantiate(DeathSound[Random.Range(0, DeathSound.Length)], new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 				}
 				
 				// Loot drops only when the player is within 4 units.

@@ -50,7 +50,7 @@ public class grenadeScr : MonoBehaviour
                     {
                         done = true;
                         TraelHelper.score -= price;
-                        GameObject bl = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.Euler(0, 0, 0));
+                        GameObject bl = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
                         st3 = bl.gameObject.GetComponent<BulletScr>();
                         st3.target = hit.collider.gameObject;
                         slct = false;

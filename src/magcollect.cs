@@ -76,7 +76,7 @@ public class magcollect : MonoBehaviour
                 if ( done )
                 {
                     st2.BowGB = btnToinst;
-                    GameObject go = Instantiate(btnToinst,slotW.position,Quaternion.Euler(0,0,0));
+                    GameObject go = Instantiate(btnToinst,slotW.position,Quaternion.identity);
                     // The slot's spell number is this pickup's number plus 2, so number 3 gives 5.
                     // It is saved under the slot's name, where the slot reads it on continue.
                     st1.spellnumber=number+2;

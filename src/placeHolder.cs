@@ -53,7 +53,7 @@ public class placeHolder : MonoBehaviour {
             if (PlayerPrefs.GetString("class") == "Vor" && gameObject == st2.slots[0])
             {
 
-                GameObject spell1 = Instantiate(invis, st2.slots[0].transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(invis, st2.slots[0].transform.position, Quaternion.identity);
                 // Stored straight away so the starter survives a later load. On load, id 9
                 // restores invis.
                 spellnumber = 9;
@@ -93,7 +93,7 @@ public class placeHolder : MonoBehaviour {
             if (PlayerPrefs.GetString("class") == "Ko4ka" && gameObject == st2.slots[0])
             {
 
-                GameObject spell1 = Instantiate(sweep, st2.slots[0].transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(sweep, st2.slots[0].transform.position, Quaternion.identity);
                 // Id 12 restores sweep on load.
                 spellnumber = 12;
                 PlayerPrefs.SetFloat(transform.name, spellnumber);
@@ -120,7 +120,7 @@ public class placeHolder : MonoBehaviour {
             if (PlayerPrefs.GetString("class") == "Strelok" && gameObject == st2.slots[0])
             {
 
-                GameObject spell1 = Instantiate(mauzer, st2.slots[0].transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(mauzer, st2.slots[0].transform.position, Quaternion.identity);
                 // Id 1 restores mauzer on load.
                 spellnumber = 1;
                 PlayerPrefs.SetFloat(transform.name, spellnumber);
@@ -148,7 +148,7 @@ public class placeHolder : MonoBehaviour {
             if (PlayerPrefs.GetString("class") == "Fighter" && gameObject == st2.slots[0])
             {
 
-                GameObject spell1 = Instantiate(frenzy, st2.slots[0].transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(frenzy, st2.slots[0].transform.position, Quaternion.identity);
                 // Id 6 restores frenzy on load.
                 spellnumber = 6;
                 PlayerPrefs.SetFloat(transform.name, spellnumber);
@@ -183,7 +183,7 @@ public class placeHolder : MonoBehaviour {
             // position of a fixed entry in st2.slots.
             if (spellnumber == 1)
             {
-                GameObject spell1 = Instantiate(mauzer, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(mauzer, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -205,7 +205,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 2)
             {
-                GameObject spell1 = Instantiate(berserk, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(berserk, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -223,7 +223,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 3)
             {
-                GameObject spell1 = Instantiate(blink, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(blink, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -241,7 +241,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 4)
             {
-                GameObject spell1 = Instantiate(charge, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(charge, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -259,7 +259,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 5)
             {
-                GameObject spell1 = Instantiate(fear, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(fear, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -278,7 +278,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 6)
             {
-                GameObject spell1 = Instantiate(frenzy, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(frenzy, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -297,7 +297,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 7)
             {
-                GameObject spell1 = Instantiate(grenade, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(grenade, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -315,7 +315,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 8)
             {
-                GameObject spell1 = Instantiate(intimidate, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(intimidate, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -333,7 +333,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 9)
             {
-                GameObject spell1 = Instantiate(invis, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(invis, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -351,7 +351,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 10)
             {
-                GameObject spell1 = Instantiate(pistol, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(pistol, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -369,7 +369,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 11)
             {
-                GameObject spell1 = Instantiate(shotgun, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(shotgun, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -388,7 +388,7 @@ public class placeHolder : MonoBehaviour {
 
             if (spellnumber == 12)
             {
-                GameObject spell1 = Instantiate(sweep, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(sweep, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -406,7 +406,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 13)
             {
-                GameObject spell1 = Instantiate(stoneskin, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(stoneskin, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -425,7 +425,7 @@ public class placeHolder : MonoBehaviour {
             // Id 14 also restores mauzer, the same prefab as id 1.
             if (spellnumber == 14)
             {
-                GameObject spell1 = Instantiate(mauzer, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell1 = Instantiate(mauzer, transform.position, Quaternion.identity);
                 spell1.transform.SetParent(magicCanv);
                 spell1.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell1.transform.SetSiblingIndex(0);
@@ -444,7 +444,7 @@ public class placeHolder : MonoBehaviour {
             // PPSH.
             if (spellnumber == 15)
             {
-                GameObject spell2 = Instantiate(Ak47, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell2 = Instantiate(Ak47, transform.position, Quaternion.identity);
                 spell2.transform.SetParent(magicCanv);
                 spell2.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell2.transform.SetSiblingIndex(0);
@@ -461,7 +461,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 16)
             {
-                GameObject spell3 = Instantiate(Ruzh, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell3 = Instantiate(Ruzh, transform.position, Quaternion.identity);
                 spell3.transform.SetParent(magicCanv);
                 spell3.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell3.transform.SetSiblingIndex(0);
@@ -478,7 +478,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 17)
             {
-                GameObject spell4 = Instantiate(Tokarev, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell4 = Instantiate(Tokarev, transform.position, Quaternion.identity);
                 spell4.transform.SetParent(magicCanv);
                 spell4.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell4.transform.SetSiblingIndex(0);
@@ -495,7 +495,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 18)
             {
-                GameObject spell5 = Instantiate(Fedorov, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell5 = Instantiate(Fedorov, transform.position, Quaternion.identity);
                 spell5.transform.SetParent(magicCanv);
                 spell5.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell5.transform.SetSiblingIndex(0);
@@ -512,7 +512,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 19)
             {
-                GameObject spell6 = Instantiate(SVD, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell6 = Instantiate(SVD, transform.position, Quaternion.identity);
                 spell6.transform.SetParent(magicCanv);
                 spell6.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell6.transform.SetSiblingIndex(0);
@@ -529,7 +529,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 20)
             {
-                GameObject spell7 = Instantiate(Mosina, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell7 = Instantiate(Mosina, transform.position, Quaternion.identity);
                 spell7.transform.SetParent(magicCanv);
                 spell7.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell7.transform.SetSiblingIndex(0);
@@ -546,7 +546,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 21)
             {
-                GameObject spell8 = Instantiate(Ste4kin, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell8 = Instantiate(Ste4kin, transform.position, Quaternion.identity);
                 spell8.transform.SetParent(magicCanv);
                 spell8.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell8.transform.SetSiblingIndex(0);
@@ -563,7 +563,7 @@ public class placeHolder : MonoBehaviour {
             }
             if (spellnumber == 22)
             {
-                GameObject spell9 = Instantiate(PPSH, transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject spell9 = Instantiate(PPSH, transform.position, Quaternion.identity);
                 spell9.transform.SetParent(magicCanv);
                 spell9.transform.localScale = new Vector3(.41f, 2.3f, 1);
                 spell9.transform.SetSiblingIndex(0);
@@ -613,7 +613,7 @@ public class placeHolder : MonoBehaviour {
     /// </summary>
     public void b0()
     {
-        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[0].transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[0].transform.position, Quaternion.identity);
         spellnumber = st2.st2.number;
         // Written immediately rather than only on quit, so a crash after placing still keeps the
         // choice.
@@ -653,7 +653,7 @@ public class placeHolder : MonoBehaviour {
     /// </summary>
     public void b1()
     {
-        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[1].transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[1].transform.position, Quaternion.identity);
         spellnumber = st2.st2.number;
         PlayerPrefs.SetFloat(transform.name, spellnumber);
         spell.transform.SetParent(magicCanv);
@@ -682,7 +682,7 @@ public class placeHolder : MonoBehaviour {
     /// </summary>
     public void b2()
     {
-        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[2].transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[2].transform.position, Quaternion.identity);
         spellnumber = st2.st2.number;
         PlayerPrefs.SetFloat(transform.name, spellnumber);
         spell.transform.SetParent(magicCanv);
@@ -710,7 +710,7 @@ public class placeHolder : MonoBehaviour {
     /// </summary>
     public void b3()
     {
-        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[3].transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[3].transform.position, Quaternion.identity);
         spellnumber = st2.st2.number;
         PlayerPrefs.SetFloat(transform.name, spellnumber);
         spell.transform.SetParent(magicCanv);
@@ -738,7 +738,7 @@ public class placeHolder : MonoBehaviour {
     /// </summary>
     public void b4()
     {
-        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[4].transform.position, Quaternion.Euler(0, 0, 0));
+        GameObject spell = Instantiate(st2.st2.btnToinst, st2.slots[4].transform.position, Quaternion.identity);
         spellnumber = st2.st2.number;
         PlayerPrefs.SetFloat(transform.name, spellnumber);
         spell.transform.SetParent(magicCanv);

@@ -293,7 +293,7 @@ public class sundukScr : MonoBehaviour {
 				}
 			}
 			// The particle effect is removed after 2 seconds.
-			Destroy (Instantiate (particl, new Vector3 (transform.position.x, -5.5f, transform.position.z), Quaternion.Euler (0, 0, 0)), 2);
+			Destroy (Instantiate (particl, new Vector3 (transform.position.x, -5.5f, transform.position.z), Quaternion.identity), 2);
 
 			destroyme = 1;
 
