@@ -51,7 +51,7 @@ public class AtkPlus : MonoBehaviour
 
             // One popup per non-zero delta, all spawned at the player's position, so several
             // changes stack in one spot.
-            GameObject ohk = Instantiate(st2.StatText, new Vector3(MyChar2.plr.transform.position.x, MyChar2.plr.transform.position.y, MyChar2.plr.transform.position.z), Quaternion.identity);
+            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
             ohk.GetComponent<Text>().text ="atk" + atkP.ToString();
             if (atkP > 0)
             {
@@ -65,7 +65,7 @@ public class AtkPlus : MonoBehaviour
         if (defP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, new Vector3(MyChar2.plr.transform.position.x, MyChar2.plr.transform.position.y, MyChar2.plr.transform.position.z), Quaternion.identity);
+            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
             ohk.GetComponent<Text>().text = "def" + defP.ToString();
             if (defP > 0)
             {
@@ -79,7 +79,7 @@ public class AtkPlus : MonoBehaviour
         if (hpP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, new Vector3(MyChar2.plr.transform.position.x, MyChar2.plr.transform.position.y, MyChar2.plr.transform.position.z), Quaternion.identity);
+            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
             ohk.GetComponent<Text>().text = "hp" + hpP.ToString();
             if (hpP > 0)
             {
@@ -97,7 +97,7 @@ public class AtkPlus : MonoBehaviour
         if (damP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, new Vector3(MyChar2.plr.transform.position.x, MyChar2.plr.transform.position.y, MyChar2.plr.transform.position.z), Quaternion.identity);
+            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
             ohk.GetComponent<Text>().text = "dam" + damP.ToString();
             if (damP > 0)
             {

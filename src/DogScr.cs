@@ -182,7 +182,7 @@ st2.hpimg.fillAmount =st2.hp/st2.maxhp ;
 if(Vector3.Distance(transform.position,player.transform.position)>15.1f){
 
 // Teleports onto the player when more than 15.1 units away, so the dog cannot be left behind.
-transform.position=new Vector3( player.transform.position.x,player.transform.position.y,player. transform.position.z);
+transform.position=player.transform.position;
 }
 
 

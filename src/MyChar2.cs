@@ -1589,7 +1589,7 @@ ChanceToBlockTXT.text=((int)(100-chancen)).ToString() + "%";
                                 // Random.Range(1,1) returns 1, so the damage taken is st2.dam
                                 // scaled only by berserk.
                                 hp = hp - st2.dam*UnityEngine.Random.Range(1,1)*berserk;
-                                GameObject b = Instantiate(StatText,new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity);
+                                GameObject b = Instantiate(StatText,transform.position, Quaternion.identity);
                                 b.GetComponent<Text>().text = "HP - " + (st2.dam * UnityEngine.Random.Range(1, 1) * berserk).ToString();
                                 hpimg.fillAmount = hp / maxhp;
                                 dameff.enabled = true;
@@ -2223,7 +2223,7 @@ if (caninvis==false){
                     if (PlayerPrefs.GetInt("ZOZH") == 0&&PlayerPrefs.GetInt("VANPA") == 0)
                     {
                         hp = hp + st100.price*regenCH;
-                        GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                        GameObject b = Instantiate(StatText, transform.position, Quaternion.identity);
                         b.GetComponent<Text>().text = "HP + " + ((int)st100.price*regenCH).ToString();
                         b.GetComponent<Text>().color = Color.green;
                     }
@@ -2241,7 +2241,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                    GameObject b = Instantiate(StatText, transform.position, Quaternion.identity);
                     b.GetComponent<Text>().text = "ATK + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2263,7 +2263,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                    GameObject b = Instantiate(StatText, transform.position, Quaternion.identity);
                     b.GetComponent<Text>().text = "DEF + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2284,7 +2284,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                    GameObject b = Instantiate(StatText, transform.position, Quaternion.identity);
                     b.GetComponent<Text>().text = "DAM + " + ((int)st100.price).ToString();
                     if (st100.price > 0)
                     {
@@ -2307,7 +2307,7 @@ if (caninvis==false){
                     Destroy(a, 2);
                     hpimg.fillAmount = hp / maxhp;
                     RublTXT.text = ((int)rubli).ToString();
-                    GameObject b = Instantiate(StatText, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                    GameObject b = Instantiate(StatText, transform.position, Quaternion.identity);
                     b.GetComponent<Text>().text = "RUB + " + ((int)a1).ToString();
                     b.GetComponent<Text>().color = Color.yellow;
                     Destroy(regens[z]);

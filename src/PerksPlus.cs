@@ -22,7 +22,7 @@ public class PerksPlus : MonoBehaviour
         TraelHelper.score-=30;
         st2.CrapTXT.text = ((int)TraelHelper.score).ToString();
 
-        GameObject g = Instantiate(st2.StatText, new Vector3(MyChar2.plr.transform.position.x, MyChar2.plr.transform.position.y, MyChar2.plr.transform.position.z), Quaternion.identity);
+        GameObject g = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
         g.GetComponent<Text>().text = "def + 1";
         g.GetComponent<Text>().color = Color.green;
     }

@@ -228,7 +228,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 	}
 	public void FlashBomb()
 	{
-		Instantiate(FlashBombGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(FlashBombGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	public void Blink()
@@ -242,12 +242,12 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 	}
 	public void fearskil()
 	{
-		Instantiate(fearGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(fearGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	public void stoneSkinskil()
 	{
-		Instantiate(stoneSkinGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(stoneSkinGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	public void Dodge()
@@ -372,17 +372,17 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 	}
 	public void ChargeV()
 	{
-		Instantiate(chargeGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(chargeGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	public void unijV()
 	{
-		Instantiate(unijGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(unijGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	public void berserV()
 	{
-		Instantiate(berserkGB, new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z), Quaternion.identity);
+		Instantiate(berserkGB, player.transform.position, Quaternion.identity);
 		st2.on = false;
 	}
 	void Update()

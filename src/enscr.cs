@@ -368,7 +368,7 @@ public class enscr : MonoBehaviour
 				
 				if (Vector3.Distance(transform.position, player.transform.position) < 2)
 				{
-				Instantiate(DeathSound[Random.Range(0, DeathSound.Length)], new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+				Instantiate(DeathSound[Random.Range(0, DeathSound.Length)], transform.position, Quaternion.identity);
 				}
 				
 				// Loot drops only when the player is within 4 units.

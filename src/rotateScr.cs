@@ -12,7 +12,7 @@ public class rotateScr : MonoBehaviour
         // Turns 0.1 degrees per frame around world Y, so the speed depends on frame rate.
         transform.Rotate(0, 0.1f, 0, Space.World);
         // Moves to the player's position every frame after turning.
-        transform.position = new Vector3(plr.transform.position.x, plr.transform.position.y, plr.transform.position.z);
+        transform.position = plr.transform.position;
     }
 
 }
