@@ -51,43 +51,43 @@ public class AtkPlus : MonoBehaviour
 
             // One popup per non-zero delta, all spawned at the player's position, so several
             // changes stack in one spot.
-            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
-            ohk.GetComponent<Text>().text ="atk" + atkP.ToString();
+            GameObject popup = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
+            popup.GetComponent<Text>().text ="atk" + atkP.ToString();
             if (atkP > 0)
             {
-                ohk.GetComponent<Text>().color = Color.green;
+                popup.GetComponent<Text>().color = Color.green;
             }
             if (atkP < 0)
             {
-                ohk.GetComponent<Text>().color = Color.red;
+                popup.GetComponent<Text>().color = Color.red;
             }
         }
         if (defP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
-            ohk.GetComponent<Text>().text = "def" + defP.ToString();
+            GameObject popup = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
+            popup.GetComponent<Text>().text = "def" + defP.ToString();
             if (defP > 0)
             {
-                ohk.GetComponent<Text>().color = Color.green;
+                popup.GetComponent<Text>().color = Color.green;
             }
             if (defP < 0)
             {
-                ohk.GetComponent<Text>().color = Color.red;
+                popup.GetComponent<Text>().color = Color.red;
             }
         }
         if (hpP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
-            ohk.GetComponent<Text>().text = "hp" + hpP.ToString();
+            GameObject popup = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
+            popup.GetComponent<Text>().text = "hp" + hpP.ToString();
             if (hpP > 0)
             {
-                ohk.GetComponent<Text>().color = Color.green;
+                popup.GetComponent<Text>().color = Color.green;
             }
             if (hpP < 0)
             {
-                ohk.GetComponent<Text>().color = Color.red;
+                popup.GetComponent<Text>().color = Color.red;
             }
             // Repeats the fill update already done above; hp has not changed since, so the result
             // is the same.
@@ -97,15 +97,15 @@ public class AtkPlus : MonoBehaviour
         if (damP != 0)
         {
 
-            GameObject ohk = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
-            ohk.GetComponent<Text>().text = "dam" + damP.ToString();
+            GameObject popup = Instantiate(st2.StatText, MyChar2.plr.transform.position, Quaternion.identity);
+            popup.GetComponent<Text>().text = "dam" + damP.ToString();
             if (damP > 0)
             {
-                ohk.GetComponent<Text>().color = Color.green;
+                popup.GetComponent<Text>().color = Color.green;
             }
             if (damP < 0)
             {
-                ohk.GetComponent<Text>().color = Color.red;
+                popup.GetComponent<Text>().color = Color.red;
             }
         }
 

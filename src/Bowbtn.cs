@@ -143,12 +143,12 @@ public class BowBtn : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && !reload)
         {
             
-            Ray layer = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             // A distance of 0 returns the ray origin, so the click is taken at the camera's near
             // plane and then shifted by fixed offsets.
             float rayDistance = 0f;
 
-            Vector3 pointInWorld = layer.GetPoint(rayDistance);
+            Vector3 pointInWorld = ray.GetPoint(rayDistance);
             Vector3 IdealPos = new Vector3(pointInWorld.x + 0.1f, -5.5f, pointInWorld.z + 3.78f);
 
             
@@ -166,14 +166,14 @@ public class BowBtn : MonoBehaviour
                         MyChar2.babah = true;
                         dimP.Play();
                         shotP.Play();
-                        GameObject H = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
+                        GameObject bulletGB = Instantiate(bullet, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
                         Instantiate(ShotLight, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
-                        GameObject H3 = Instantiate(ShotSound, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
-                        st2 = H.gameObject.GetComponent<BulletScr>();
+                        GameObject soundGB = Instantiate(ShotSound, new Vector3(player.transform.position.x, -5.9f, player.transform.position.z), Quaternion.identity);
+                        st2 = bulletGB.gameObject.GetComponent<BulletScr>();
                         st2.target = TraelHelper.RoomEn[i];
                         slct = false;
-                        Destroy(H, lifetime);
-                        Destroy(H3, 2);
+                        Destroy(bulletGB, lifetime);
+                        Destroy(soundGB, 2);
                         st1 = TraelHelper.RoomEn[i].GetComponent<enscr>();
                         st2.st2 = st1;
                         // The base damage is scaled by the saved multiplier; BulletScr divides it

@@ -13,11 +13,11 @@ public class EnShoot : MonoBehaviour
 		// The flash, bullet and sound all spawn at a fixed height of -5.9 and take only x and z
 		// from the shooter.
 		UnityEngine.Object.Instantiate<GameObject>(this.ShotLight, new Vector3(base.transform.position.x, -5.9f, base.transform.position.z), Quaternion.identity);
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bullet, new Vector3(base.transform.position.x, -5.9f, base.transform.position.z), Quaternion.identity);
+		GameObject bulletGB = UnityEngine.Object.Instantiate<GameObject>(this.bullet, new Vector3(base.transform.position.x, -5.9f, base.transform.position.z), Quaternion.identity);
 		UnityEngine.Object.Instantiate<GameObject>(this.ShotSound, new Vector3(base.transform.position.x, -5.9f, base.transform.position.z), Quaternion.identity);
 		// Damage is copied from enscr.dam at the moment the shot fires, so a later change to dam
 		// does not affect bullets already in flight.
-		gameObject.GetComponent<EnBulletScr>().damage = this.st2.dam;
+		bulletGB.GetComponent<EnBulletScr>().damage = this.st2.dam;
 	}
 
 	private void Update()

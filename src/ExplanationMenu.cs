@@ -8,7 +8,7 @@ public class ExplanationMenu : MonoBehaviour, IPointerEnterHandler
 	{
 	}
 
-	public void OnPointerEnter(PointerEventData AxisEventData)
+	public void OnPointerEnter(PointerEventData eventData)
 	{
 		// If the "lang" key is missing, GetString returns an empty string. Any value other than
 		// "rus" or "eng" leaves the text unchanged.

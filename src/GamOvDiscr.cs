@@ -19,7 +19,7 @@ public class GamOvDiscr : MonoBehaviour, IPointerEnterHandler, IPointerExitHandl
     {
             
     }
-    public void OnPointerEnter(PointerEventData AxisEventData)
+    public void OnPointerEnter(PointerEventData eventData)
     {
         thsimg.sprite = thssprite;
         if(PlayerPrefs.GetString("lang") == "rus")

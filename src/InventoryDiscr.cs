@@ -15,7 +15,7 @@ public class InventoryDiscr : MonoBehaviour, IPointerEnterHandler, IPointerExitH
     {
         st2 = MyChar2.plr.GetComponent<MyChar2>();
     }
-    public void OnPointerEnter(PointerEventData AxisEventData)
+    public void OnPointerEnter(PointerEventData eventData)
     {
         discrinv.text = discrS;
     }

@@ -449,8 +449,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = SeloRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
 
                 // Each area sets its own DonDestr flag to 1 after the room is entered.
@@ -468,8 +468,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = CityRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac19 = 1;
             }
@@ -484,8 +484,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = InsideRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac52 = 1;
             }
@@ -500,8 +500,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = WoodRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac53 = 1;
                 Debug.Log(DonDestr.ac53);
@@ -519,8 +519,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = SwampRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac9= 1;
             }
@@ -535,8 +535,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = BurnedRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac18 = 1;
             }
@@ -551,8 +551,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = SnowRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac17 = 1;
             }
@@ -567,8 +567,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = SpringRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac2 = 1;
             }
@@ -583,8 +583,8 @@ public class TravelScr : MonoBehaviour
                 {
                     EnemyHolder EH = OstRoom[rand].GetComponent<EnemyHolder>();
 
-                    GameObject hud = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(EnemToAdd[UnityEngine.Random.Range(0, EnemToAdd.Length)], EH.enemsplace[i].position, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 DonDestr.ac54 = 1;
             }
@@ -724,13 +724,13 @@ public class TravelScr : MonoBehaviour
                 // first pool and nomer 10 uses the second.
                 if (nomer<10)
                 {
-                    GameObject hud = Instantiate(MiniBossesToAdd1[UnityEngine.Random.Range(0, MiniBossesToAdd1.Length)], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(MiniBossesToAdd1[UnityEngine.Random.Range(0, MiniBossesToAdd1.Length)], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
                 if (nomer >=10)
                 {
-                    GameObject hud = Instantiate(MiniBossesToAdd2[UnityEngine.Random.Range(0, MiniBossesToAdd2.Length)], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(MiniBossesToAdd2[UnityEngine.Random.Range(0, MiniBossesToAdd2.Length)], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
 
             }
@@ -744,27 +744,27 @@ public class TravelScr : MonoBehaviour
                 // empty value is handled as "one", as homeland does.
                 if (PlayerPrefs.GetString("uroven") == "one" || PlayerPrefs.GetString("uroven") == "")
                 {
-                    GameObject hud = Instantiate(BossesToAdd[0], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(BossesToAdd[0], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
 
                 if (PlayerPrefs.GetString("uroven") == "two")
                 {
-                    GameObject hud = Instantiate(BossesToAdd[1], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(BossesToAdd[1], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
 
                 if (PlayerPrefs.GetString("uroven") == "three")
                 {
-                    GameObject hud = Instantiate(BossesToAdd[2], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(BossesToAdd[2], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
 
 
                 if (PlayerPrefs.GetString("uroven") == "four")
                 {
-                    GameObject hud = Instantiate(BossesToAdd[3], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
-                    TraelHelper.RoomEn.Add(hud);
+                    GameObject enemy = Instantiate(BossesToAdd[3], TraelHelper.roompos, Quaternion.Euler(270, 0, 0));
+                    TraelHelper.RoomEn.Add(enemy);
                 }
             }
 

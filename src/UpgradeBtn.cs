@@ -81,7 +81,7 @@ public class UpgradeBtn : MonoBehaviour, IPointerEnterHandler
 	/// Text is filled only when "lang" is exactly "rus" or "eng"; any other value leaves the
 	/// tooltip unchanged.
 	/// </summary>
-	public void OnPointerEnter(PointerEventData AxisEventData)
+	public void OnPointerEnter(PointerEventData eventData)
 	{
 		if (PlayerPrefs.GetString("lang") == "rus")
 		{

@@ -13,7 +13,7 @@ public class discrRetr : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler
 		st2 = MyChar2.plr.GetComponent<MyChar2>();
     }
 
- public   void OnPointerEnter(PointerEventData AxisEventData)
+ public   void OnPointerEnter(PointerEventData eventData)
 	{
 		st2.discrskilz.text = discrS;
 	}

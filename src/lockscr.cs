@@ -22,7 +22,7 @@ public class lockscr : MonoBehaviour, IPointerEnterHandler
         opened = PlayerPrefs.GetFloat(transform.name);
     }
 
-    public void OnPointerEnter(PointerEventData AxisEventData)
+    public void OnPointerEnter(PointerEventData eventData)
     {
         // Any language other than rus or eng leaves the description text as it is.
         if ( PlayerPrefs.GetString("lang") == "rus" ) {discrTXT.text = discrS;}

@@ -13,7 +13,7 @@ public class perkDiscr : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
         st2=MyChar2.plr.GetComponent<MyChar2>();
     }
     
-    public void OnPointerEnter(PointerEventData AxisEventData)
+    public void OnPointerEnter(PointerEventData eventData)
     {
         if ( PlayerPrefs.GetString("lang") == "rus" )
         {
