@@ -232,7 +232,7 @@ public class DonDestr : MonoBehaviour
     {
 		// The value must be exactly 1. Any other saved value, such as 0.5 or 2, never unlocks the
 		// achievement.
-		if (DonDestr.ac1 == 1f && !this.d1)
+		if (DonDestr.ac1 == 1f && !this.granted1)
 		{
 			// SetAchievement only marks the achievement locally. StoreStats is what sends the
 			// change to Steam, so the two calls must stay paired.
@@ -241,306 +241,306 @@ public class DonDestr : MonoBehaviour
 			// The flag is written back to PlayerPrefs immediately, so an earned flag is not lost
 			// if the game never reaches OnApplicationQuit.
 			PlayerPrefs.SetFloat("ac1PR", DonDestr.ac1);
-			// d1 is not saved. After a restart, a flag that is already 1 sends SetAchievement
+			// granted1 is not saved. After a restart, a flag that is already 1 sends SetAchievement
 			// again once in that session.
-			this.d1 = true;
+			this.granted1 = true;
 		}
 	}
 
 	private void Check02AppearingAchievement()
     {
-		if (DonDestr.ac2 == 1f && !this.d2)
+		if (DonDestr.ac2 == 1f && !this.granted2)
 		{
 			Steamworks.SteamUserStats.SetAchievement("2");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac2PR", DonDestr.ac2);
-			this.d2 = true;
+			this.granted2 = true;
 		}
 	}
 
 	private void Check03AppearingAchievement()
     {
-		if (DonDestr.ac3 == 1f && !this.d3)
+		if (DonDestr.ac3 == 1f && !this.granted3)
 		{
 			Steamworks.SteamUserStats.SetAchievement("3");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac3PR", DonDestr.ac3);
-			this.d3 = true;
+			this.granted3 = true;
 		}
 	}
 
 	private void Check05AppearingAchievement()
     {
-		if (DonDestr.ac5 == 1f && !this.d5)
+		if (DonDestr.ac5 == 1f && !this.granted5)
 		{
 			Steamworks.SteamUserStats.SetAchievement("5");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac5PR", DonDestr.ac5);
-			this.d5 = true;
+			this.granted5 = true;
 		}
 	}
 
 	private void Check06AppearingAchievement()
     {
-		if (DonDestr.ac6 == 1f && !this.d6)
+		if (DonDestr.ac6 == 1f && !this.granted6)
 		{
 			Steamworks.SteamUserStats.SetAchievement("6");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac6PR", DonDestr.ac6);
-			this.d6 = true;
+			this.granted6 = true;
 		}
 	}
 
 	private void Check07AppearingAchievement()
     {
-		if (DonDestr.ac7 == 1f && !this.d7)
+		if (DonDestr.ac7 == 1f && !this.granted7)
 		{
 			Steamworks.SteamUserStats.SetAchievement("7");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac7PR", DonDestr.ac7);
-			this.d7 = true;
+			this.granted7 = true;
 		}
 	}
 
 	private void Check08AppearingAchievement()
     {
-		if (DonDestr.ac8 == 1f && !this.d8)
+		if (DonDestr.ac8 == 1f && !this.granted8)
 		{
 			Steamworks.SteamUserStats.SetAchievement("8");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac8PR", DonDestr.ac8);
-			this.d8 = true;
+			this.granted8 = true;
 		}
 	}
 
 	private void Check09AppearingAchievement()
     {
-		if (DonDestr.ac9 == 1f && !this.d9)
+		if (DonDestr.ac9 == 1f && !this.granted9)
 		{
 			Steamworks.SteamUserStats.SetAchievement("9");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac9PR", DonDestr.ac9);
-			this.d9 = true;
+			this.granted9 = true;
 		}
 	}
 
 	private void Check10AppearingAchievement()
     {
-		if (DonDestr.ac10 == 1f && !this.d10)
+		if (DonDestr.ac10 == 1f && !this.granted10)
 		{
 			Steamworks.SteamUserStats.SetAchievement("10");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac10PR", DonDestr.ac10);
-			this.d10 = true;
+			this.granted10 = true;
 		}
 	}
 
 	private void Check11AppearingAchievement()
     {
-		if (DonDestr.ac11 == 1f && !this.d11)
+		if (DonDestr.ac11 == 1f && !this.granted11)
 		{
 			Steamworks.SteamUserStats.SetAchievement("11");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac11PR", DonDestr.ac11);
-			this.d11 = true;
+			this.granted11 = true;
 		}
 	}
 
 	private void Check12AppearingAchievement()
     {
-		if (DonDestr.ac12 == 1f && !this.d12)
+		if (DonDestr.ac12 == 1f && !this.granted12)
 		{
 			Steamworks.SteamUserStats.SetAchievement("12");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac12PR", DonDestr.ac12);
-			this.d12 = true;
+			this.granted12 = true;
 		}
 	}
 
 	private void Check13AppearingAchievement()
     {
-		if (DonDestr.ac13 == 1f && !this.d13)
+		if (DonDestr.ac13 == 1f && !this.granted13)
 		{
 			Steamworks.SteamUserStats.SetAchievement("13");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac13PR", DonDestr.ac13);
-			this.d13 = true;
+			this.granted13 = true;
 		}
 	}
 
 	private void Check14AppearingAchievement()
     {
-		if (DonDestr.ac14 == 1f && !this.d14)
+		if (DonDestr.ac14 == 1f && !this.granted14)
 		{
 			Steamworks.SteamUserStats.SetAchievement("14");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac14PR", DonDestr.ac14);
-			this.d14 = true;
+			this.granted14 = true;
 		}
 	}
 
 	private void Check15AppearingAchievement()
     {
-		if (DonDestr.ac15 == 1f && !this.d15)
+		if (DonDestr.ac15 == 1f && !this.granted15)
 		{
 			Steamworks.SteamUserStats.SetAchievement("15");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac15PR", DonDestr.ac15);
-			this.d15 = true;
+			this.granted15 = true;
 		}
 	}
 
 	private void Check16AppearingAchievement()
     {
-		if (DonDestr.ac16 == 1f && !this.d16)
+		if (DonDestr.ac16 == 1f && !this.granted16)
 		{
 			Steamworks.SteamUserStats.SetAchievement("16");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac16PR", DonDestr.ac16);
-			this.d16 = true;
+			this.granted16 = true;
 		}
 	}
 
 	private void Check17AppearingAchievement()
     {
-		if (DonDestr.ac17 == 1f && !this.d17)
+		if (DonDestr.ac17 == 1f && !this.granted17)
 		{
 			Steamworks.SteamUserStats.SetAchievement("17");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac17PR", DonDestr.ac17);
-			this.d17 = true;
+			this.granted17 = true;
 		}
 	}
 
 	private void Check18AppearingAchievement()
     {
-		if (DonDestr.ac18 == 1f && !this.d18)
+		if (DonDestr.ac18 == 1f && !this.granted18)
 		{
 			Steamworks.SteamUserStats.SetAchievement("18");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac18PR", DonDestr.ac18);
-			this.d18 = true;
+			this.granted18 = true;
 		}
 	}
 
 	private void Check19AppearingAchievement()
     {
-		if (DonDestr.ac19 == 1f && !this.d19)
+		if (DonDestr.ac19 == 1f && !this.granted19)
 		{
 			Steamworks.SteamUserStats.SetAchievement("19");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac19PR", DonDestr.ac19);
-			this.d19 = true;
+			this.granted19 = true;
 		}
 	}
 
 	private void Check21AppearingAchievement()
     {
-		if (DonDestr.ac21 == 1f && !this.d21)
+		if (DonDestr.ac21 == 1f && !this.granted21)
 		{
 			Steamworks.SteamUserStats.SetAchievement("21");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac21PR", DonDestr.ac21);
-			this.d21 = true;
+			this.granted21 = true;
 		}
 	}
 
 	private void Check22AppearingAchievement()
     {
-		if (DonDestr.ac22 == 1f && !this.d22)
+		if (DonDestr.ac22 == 1f && !this.granted22)
 		{
 			Steamworks.SteamUserStats.SetAchievement("22");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac22PR", DonDestr.ac22);
-			this.d22 = true;
+			this.granted22 = true;
 		}
 	}
 
 	private void Check23AppearingAchievement()
     {
-		if (DonDestr.ac23 == 1f && !this.d23)
+		if (DonDestr.ac23 == 1f && !this.granted23)
 		{
 			Steamworks.SteamUserStats.SetAchievement("23");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac23PR", DonDestr.ac23);
-			this.d23 = true;
+			this.granted23 = true;
 		}
 	}
 
 	private void Check24AppearingAchievement()
     {
-		if (DonDestr.ac24 == 1f && !this.d24)
+		if (DonDestr.ac24 == 1f && !this.granted24)
 		{
 			Steamworks.SteamUserStats.SetAchievement("24");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac24PR", DonDestr.ac24);
-			this.d24 = true;
+			this.granted24 = true;
 		}
 	}
 
 	private void Check25AppearingAchievement()
     {
-		if (DonDestr.ac25 == 1f && !this.d25)
+		if (DonDestr.ac25 == 1f && !this.granted25)
 		{
 			Steamworks.SteamUserStats.SetAchievement("25");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac25PR", DonDestr.ac25);
-			this.d25 = true;
+			this.granted25 = true;
 		}
 	}
 
 	private void Check26AppearingAchievement()
     {
-		if (DonDestr.ac26 == 1f && !this.d26)
+		if (DonDestr.ac26 == 1f && !this.granted26)
 		{
 			Steamworks.SteamUserStats.SetAchievement("26");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac26PR", DonDestr.ac26);
-			this.d26 = true;
+			this.granted26 = true;
 		}
 	}
 
 	private void Check27AppearingAchievement()
     {
-		if (DonDestr.ac27 == 1f && !this.d27)
+		if (DonDestr.ac27 == 1f && !this.granted27)
 		{
 			Steamworks.SteamUserStats.SetAchievement("27");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac27PR", DonDestr.ac27);
-			this.d27 = true;
+			this.granted27 = true;
 		}
 	}
 
 	private void Check28AppearingAchievement()
     {
-		if (DonDestr.ac28 == 1f && !this.d28)
+		if (DonDestr.ac28 == 1f && !this.granted28)
 		{
 			Steamworks.SteamUserStats.SetAchievement("28");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac28PR", DonDestr.ac28);
-			this.d28 = true;
+			this.granted28 = true;
 		}
 	}
 
 	private void Check29AppearingAchievement()
     {
-		if (DonDestr.ac29 == 1f && !this.d29)
+		if (DonDestr.ac29 == 1f && !this.granted29)
 		{
 			Steamworks.SteamUserStats.SetAchievement("29");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac29PR", DonDestr.ac29);
-			this.d29 = true;
+			this.granted29 = true;
 		}
 	}
 
 	private void Check30AppearingAchievement()
     {
-		if (DonDestr.ac30 == 1f && !this.d30)
+		if (DonDestr.ac30 == 1f && !this.granted30)
 		{
 			Steamworks.SteamUserStats.SetAchievement("30");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac30PR", DonDestr.ac30);
-			this.d30 = true;
+			this.granted30 = true;
 		}
 	}
 
@@ -548,185 +548,185 @@ public class DonDestr : MonoBehaviour
     {
 		// Unlike the 1–30 checks, this one does not write the flag to PlayerPrefs, and ac48 is not
 		// saved at quit.
-		if (DonDestr.ac48 == 1f && !this.d48)
+		if (DonDestr.ac48 == 1f && !this.granted48)
 		{
 			Steamworks.SteamUserStats.SetAchievement("48");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d48 = true;
+			this.granted48 = true;
 		}
 	}
 
 	private void Check51AppearingAchievement()
     {
 		// Flags 51–66 are written only in OnApplicationQuit, not when the achievement is granted.
-		if (DonDestr.ac51 == 1f && !this.d51)
+		if (DonDestr.ac51 == 1f && !this.granted51)
 		{
 			Steamworks.SteamUserStats.SetAchievement("51");
 			Steamworks.SteamUserStats.StoreStats();
 			UnityEngine.Debug.Log(DonDestr.ac51);
-			this.d51 = true;
+			this.granted51 = true;
 		}
 	}
 
 	private void Check52AppearingAchievement()
     {
-		if (DonDestr.ac52 == 1f && !this.d52)
+		if (DonDestr.ac52 == 1f && !this.granted52)
 		{
 			Steamworks.SteamUserStats.SetAchievement("52");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d52 = true;
+			this.granted52 = true;
 		}
 	}
 
 	private void Check53AppearingAchievement()
     {
-		if (DonDestr.ac53 == 1f && !this.d53)
+		if (DonDestr.ac53 == 1f && !this.granted53)
 		{
 			Steamworks.SteamUserStats.SetAchievement("53");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d53 = true;
+			this.granted53 = true;
 		}
 	}
 
 	private void Check54AppearingAchievement()
     {
-		if (DonDestr.ac54 == 1f && !this.d54)
+		if (DonDestr.ac54 == 1f && !this.granted54)
 		{
 			Steamworks.SteamUserStats.SetAchievement("54");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d54 = true;
+			this.granted54 = true;
 		}
 	}
 
 	private void Check55AppearingAchievement()
     {
-		if (DonDestr.ac55 == 1f && !this.d55)
+		if (DonDestr.ac55 == 1f && !this.granted55)
 		{
 			Steamworks.SteamUserStats.SetAchievement("55");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d55 = true;
+			this.granted55 = true;
 		}
 	}
 
 	private void Check56AppearingAchievement()
     {
-		if (DonDestr.ac56 == 1f && !this.d56)
+		if (DonDestr.ac56 == 1f && !this.granted56)
 		{
 			Steamworks.SteamUserStats.SetAchievement("56");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d56 = true;
+			this.granted56 = true;
 		}
 	}
 
 	private void Check57AppearingAchievement()
     {
-		if (DonDestr.ac57 == 1f && !this.d57)
+		if (DonDestr.ac57 == 1f && !this.granted57)
 		{
 			Steamworks.SteamUserStats.SetAchievement("57");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d57 = true;
+			this.granted57 = true;
 			UnityEngine.Debug.Log(DonDestr.ac57);
 		}
 	}
 
 	private void Check58AppearingAchievement()
     {
-		if (DonDestr.ac58 == 1f && !this.d58)
+		if (DonDestr.ac58 == 1f && !this.granted58)
 		{
 			Steamworks.SteamUserStats.SetAchievement("58");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d58 = true;
+			this.granted58 = true;
 		}
 	}
 
 	private void Check59AppearingAchievement()
     {
-		if (DonDestr.ac59 == 1f && !this.d59)
+		if (DonDestr.ac59 == 1f && !this.granted59)
 		{
 			Steamworks.SteamUserStats.SetAchievement("59");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d59 = true;
+			this.granted59 = true;
 		}
 	}
 
 	private void Check60AppearingAchievement()
     {
-		if (DonDestr.ac60 == 1f && !this.d60)
+		if (DonDestr.ac60 == 1f && !this.granted60)
 		{
 			Steamworks.SteamUserStats.SetAchievement("60");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d60 = true;
+			this.granted60 = true;
 		}
 	}
 
 	private void Check61AppearingAchievement()
     {
-		if (DonDestr.ac61 == 1f && !this.d61)
+		if (DonDestr.ac61 == 1f && !this.granted61)
 		{
 			Steamworks.SteamUserStats.SetAchievement("61");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d61 = true;
+			this.granted61 = true;
 		}
 	}
 
 	private void Check62AppearingAchievement()
     {
-		if (DonDestr.ac62 == 1f && !this.d62)
+		if (DonDestr.ac62 == 1f && !this.granted62)
 		{
 			Steamworks.SteamUserStats.SetAchievement("62");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d62 = true;
+			this.granted62 = true;
 		}
 	}
 
 	private void Check63AppearingAchievement()
     {
-		if (DonDestr.ac63 == 1f && !this.d63)
+		if (DonDestr.ac63 == 1f && !this.granted63)
 		{
 			Steamworks.SteamUserStats.SetAchievement("63");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d63 = true;
+			this.granted63 = true;
 		}
 	}
 
 	private void Check64AppearingAchievement()
     {
-		if (DonDestr.ac64 == 1f && !this.d64)
+		if (DonDestr.ac64 == 1f && !this.granted64)
 		{
 			Steamworks.SteamUserStats.SetAchievement("64");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d64 = true;
+			this.granted64 = true;
 		}
 	}
 
 	private void Check65AppearingAchievement()
     {
-		if (DonDestr.ac65 == 1f && !this.d65)
+		if (DonDestr.ac65 == 1f && !this.granted65)
 		{
 			Steamworks.SteamUserStats.SetAchievement("65");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d65 = true;
+			this.granted65 = true;
 		}
 	}
 
 	private void Check66AppearingAchievement()
     {
-		if (DonDestr.ac66 == 1f && !this.d66)
+		if (DonDestr.ac66 == 1f && !this.granted66)
 		{
 			Steamworks.SteamUserStats.SetAchievement("66");
 			Steamworks.SteamUserStats.StoreStats();
-			this.d66 = true;
+			this.granted66 = true;
 		}
 	}
 
 	private void Check04AppearingAchievement()
     {
-		if (DonDestr.ac4 == 1f && !this.d4)
+		if (DonDestr.ac4 == 1f && !this.granted4)
 		{
 			Steamworks.SteamUserStats.SetAchievement("4");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac4PR", DonDestr.ac4);
-			this.d4 = true;
+			this.granted4 = true;
 		}
 	}
 
@@ -739,12 +739,12 @@ public class DonDestr : MonoBehaviour
 			// perk holds a single string, so at most one of achievements 32–47 can match in a
 			// given final run. If perk is null, string == returns false, so nothing is granted and
 			// no error is thrown.
-			if (DonDestr.perk == "vanpach" && !this.d32)
+			if (DonDestr.perk == "vanpach" && !this.granted32)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("32");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d32 = true;
+				this.granted32 = true;
 			}
 		}
 	}
@@ -753,12 +753,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "adren" && !this.d33)
+			if (DonDestr.perk == "adren" && !this.granted33)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("33");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d33 = true;
+				this.granted33 = true;
 			}
 		}
 	}
@@ -767,12 +767,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "inyan" && !this.d34)
+			if (DonDestr.perk == "inyan" && !this.granted34)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("34");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d34 = true;
+				this.granted34 = true;
 			}
 		}
 	}
@@ -781,12 +781,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "egorka" && !this.d35)
+			if (DonDestr.perk == "egorka" && !this.granted35)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("35");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d35 = true;
+				this.granted35 = true;
 			}
 		}
 	}
@@ -795,12 +795,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "glasses" && !this.d36)
+			if (DonDestr.perk == "glasses" && !this.granted36)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("36");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d36 = true;
+				this.granted36 = true;
 			}
 		}
 	}
@@ -809,12 +809,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "onelife" && !this.d37)
+			if (DonDestr.perk == "onelife" && !this.granted37)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("37");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d37 = true;
+				this.granted37 = true;
 			}
 		}
 	}
@@ -823,12 +823,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "allerg" && !this.d38)
+			if (DonDestr.perk == "allerg" && !this.granted38)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("38");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d38 = true;
+				this.granted38 = true;
 			}
 		}
 	}
@@ -837,12 +837,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "tehnik" && !this.d39)
+			if (DonDestr.perk == "tehnik" && !this.granted39)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("39");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d39 = true;
+				this.granted39 = true;
 			}
 		}
 	}
@@ -851,12 +851,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "ghost" && !this.d40)
+			if (DonDestr.perk == "ghost" && !this.granted40)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("40");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d40 = true;
+				this.granted40 = true;
 			}
 		}
 	}
@@ -865,12 +865,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "detektiv" && !this.d41)
+			if (DonDestr.perk == "detektiv" && !this.granted41)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("41");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d41 = true;
+				this.granted41 = true;
 			}
 		}
 	}
@@ -879,12 +879,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "zozh" && !this.d42)
+			if (DonDestr.perk == "zozh" && !this.granted42)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("42");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d42 = true;
+				this.granted42 = true;
 			}
 		}
 	}
@@ -893,12 +893,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "kulaki" && !this.d43)
+			if (DonDestr.perk == "kulaki" && !this.granted43)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("43");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d43 = true;
+				this.granted43 = true;
 			}
 		}
 	}
@@ -907,12 +907,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "divnmir" && !this.d44)
+			if (DonDestr.perk == "divnmir" && !this.granted44)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("44");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d44 = true;
+				this.granted44 = true;
 			}
 		}
 	}
@@ -921,12 +921,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "shum" && !this.d45)
+			if (DonDestr.perk == "shum" && !this.granted45)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("45");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d45 = true;
+				this.granted45 = true;
 			}
 		}
 	}
@@ -935,12 +935,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "gnoy" && !this.d46)
+			if (DonDestr.perk == "gnoy" && !this.granted46)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("46");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d46 = true;
+				this.granted46 = true;
 			}
 		}
 	}
@@ -949,12 +949,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "drunk" && !this.d47)
+			if (DonDestr.perk == "drunk" && !this.granted47)
 			{
 				UnityEngine.Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("47");
 				Steamworks.SteamUserStats.StoreStats();
-				this.d47 = true;
+				this.granted47 = true;
 			}
 		}
 	}
@@ -1057,133 +1057,133 @@ public class DonDestr : MonoBehaviour
 
 	public static float ac66 = 0f;
 
-	private bool d1;
+	private bool granted1;
 
-	private bool d2;
+	private bool granted2;
 
-	private bool d3;
+	private bool granted3;
 
-	private bool d4;
+	private bool granted4;
 
-	private bool d5;
+	private bool granted5;
 
-	private bool d6;
+	private bool granted6;
 
-	private bool d7;
+	private bool granted7;
 
-	private bool d8;
+	private bool granted8;
 
-	private bool d9;
+	private bool granted9;
 
-	private bool d10;
+	private bool granted10;
 
-	private bool d11;
+	private bool granted11;
 
-	private bool d12;
+	private bool granted12;
 
-	private bool d13;
+	private bool granted13;
 
-	private bool d14;
+	private bool granted14;
 
-	private bool d15;
+	private bool granted15;
 
-	private bool d16;
+	private bool granted16;
 
-	private bool d17;
+	private bool granted17;
 
-	private bool d18;
+	private bool granted18;
 
-	private bool d19;
+	private bool granted19;
 
-	private bool d20;
+	private bool granted20;
 
-	private bool d21;
+	private bool granted21;
 
-	private bool d22;
+	private bool granted22;
 
-	private bool d23;
+	private bool granted23;
 
-	private bool d24;
+	private bool granted24;
 
-	private bool d25;
+	private bool granted25;
 
-	private bool d26;
+	private bool granted26;
 
-	private bool d27;
+	private bool granted27;
 
-	private bool d28;
+	private bool granted28;
 
-	private bool d29;
+	private bool granted29;
 
-	private bool d30;
+	private bool granted30;
 
-	private bool d31;
+	private bool granted31;
 
-	private bool d32;
+	private bool granted32;
 
-	private bool d33;
+	private bool granted33;
 
-	private bool d34;
+	private bool granted34;
 
-	private bool d35;
+	private bool granted35;
 
-	private bool d36;
+	private bool granted36;
 
-	private bool d37;
+	private bool granted37;
 
-	private bool d38;
+	private bool granted38;
 
-	private bool d39;
+	private bool granted39;
 
-	private bool d40;
+	private bool granted40;
 
-	private bool d41;
+	private bool granted41;
 
-	private bool d42;
+	private bool granted42;
 
-	private bool d43;
+	private bool granted43;
 
-	private bool d44;
+	private bool granted44;
 
-	private bool d45;
+	private bool granted45;
 
-	private bool d46;
+	private bool granted46;
 
-	private bool d47;
+	private bool granted47;
 
-	private bool d48;
+	private bool granted48;
 
-	private bool d51;
+	private bool granted51;
 
-	private bool d52;
+	private bool granted52;
 
-	private bool d53;
+	private bool granted53;
 
-	private bool d54;
+	private bool granted54;
 
-	private bool d55;
+	private bool granted55;
 
-	private bool d56;
+	private bool granted56;
 
-	private bool d57;
+	private bool granted57;
 
-	private bool d58;
+	private bool granted58;
 
-	private bool d59;
+	private bool granted59;
 
-	private bool d60;
+	private bool granted60;
 
-	private bool d61;
+	private bool granted61;
 
-	private bool d62;
+	private bool granted62;
 
-	private bool d63;
+	private bool granted63;
 
-	private bool d64;
+	private bool granted64;
 
-	private bool d65;
+	private bool granted65;
 
-	private bool d66;
+	private bool granted66;
 
 	public static float effectsOFF;
 
