@@ -201,7 +201,7 @@ public class MyChar2 : MonoBehaviour
     int i;
     GameObject thiskust;
     public GameObject thisitem;
-    bool was;
+    bool inkust;
     [HideInInspector]
     public bool on;
     public Text hidetxt;
@@ -2194,7 +2194,7 @@ if (caninvis==false){
         }
         if (on == false && hp > 0 && endgame == false && qu == false)
         {
-            Time.timeScale = 1; ;
+            Time.timeScale = 1;
         }
         // A pickup is collected within 0.3 units. The loop may re-query the tag list mid-iteration
         // when an entry was destroyed, so later indices refer to the fresh array.
@@ -2518,22 +2518,22 @@ if (caninvis==false){
         for (int i = 0; i < kust.Length; i++)
         {
             // Hiding needs the bush within 0.6 units and between 0 and 0.76 units lower in z than
-            // the player. was stops the sound and bonus from repeating while the player stays
+            // the player. inkust stops the sound and bonus from repeating while the player stays
             // inside.
-            if (Vector3.Distance(transform.position, kust[i].transform.position) < 0.6f && kust[i].transform.position.z-transform.position.z>-0.76f&& kust[i].transform.position.z-transform.position.z<0f && was == false)
+            if (Vector3.Distance(transform.position, kust[i].transform.position) < 0.6f && kust[i].transform.position.z-transform.position.z>-0.76f&& kust[i].transform.position.z-transform.position.z<0f && inkust == false)
             {
                 GameObject a= Instantiate(kustsound, new Vector3(transform.position.x, -5.5f, transform.position.z + 0.14f), Quaternion.Euler(270, 0, 0));
                 Destroy(a, 2);
                 thiskust = kust[i];
-                was = true;
+                inkust = true;
 
                 tempstealth = 2;
                 hidetxt.enabled = true;
             }
 
-            if (Vector3.Distance(transform.position, thiskust.transform.position)>=0.6f&&was==true)
+            if (Vector3.Distance(transform.position, thiskust.transform.position)>=0.6f&&inkust==true)
             {
-                was = false;
+                inkust = false;
                 // The bush stealth bonus lingers 0.25 s after leaving.
                 Invoke("tstfalse", 0.25f);
                 hidetxt.enabled = false;
