@@ -6,8 +6,8 @@ public class DonDestr : MonoBehaviour
 	{
 		// The app ID is read from the running Steam client, so Steam must already be initialised
 		// when this Start runs.
-		this.appID = Steamworks.SteamUtils.GetAppID();
-		this.m_GameID = new Steamworks.CGameID(Steamworks.SteamUtils.GetAppID());
+		appID = Steamworks.SteamUtils.GetAppID();
+		m_GameID = new Steamworks.CGameID(Steamworks.SteamUtils.GetAppID());
 		// Inside one fixed calendar window this grants achievement "31" at every start, whatever
 		// is saved.
 		if (System.DateTime.Now.Month == 4 && System.DateTime.Now.Day > 27 && System.DateTime.Now.Year == 2019)
@@ -17,7 +17,7 @@ public class DonDestr : MonoBehaviour
 			// Only the current in-memory value is written here. ac31 is never loaded in Awake, and
 			// this method does not change it.
 			PlayerPrefs.SetFloat("ac31PR", DonDestr.ac31);
-			UnityEngine.Debug.Log("ac31");
+			Debug.Log("ac31");
 		}
 		// This is the second half of the same window: the first check covers late days of one
 		// month, this one the first days of the next month.
@@ -26,7 +26,7 @@ public class DonDestr : MonoBehaviour
 			Steamworks.SteamUserStats.SetAchievement("31");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac31PR", DonDestr.ac31);
-			UnityEngine.Debug.Log("ac31");
+			Debug.Log("ac31");
 		}
 	}
 
@@ -84,15 +84,15 @@ public class DonDestr : MonoBehaviour
 
 	public void Awake()
 	{
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		// The result includes this instance, so a length above 1 means another copy already
 		// exists, for example after returning to the scene that holds it.
-		UnityEngine.Object[] array = UnityEngine.Object.FindObjectsOfType(base.GetType());
-		if (array.Length > 1)
+		Object[] copies = FindObjectsOfType(GetType());
+		if (copies.Length > 1)
 		{
 			// The later copy destroys its own GameObject before loading anything, so the one
 			// created first stays alive for the whole session and its flags are kept.
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 			return;
 		}
 		// PlayerPrefs.GetFloat returns 0 for a key that has never been saved, so on a first run
@@ -151,88 +151,88 @@ public class DonDestr : MonoBehaviour
 	{
 		// The checks run every frame. Each one is guarded by its own per-session flag, so Steam is
 		// called only on the frame a condition first becomes true.
-		this.CheckAchievementsObtained();
+		CheckAchievementsObtained();
 	}
 
 	private void CheckAchievementsObtained()
     {
 		// Each check reads only its own fields, so changing the call order does not change which
 		// achievements are granted.
-		this.Check01AppearingAchievement();
-		this.Check02AppearingAchievement();
-		this.Check03AppearingAchievement();
-		this.Check05AppearingAchievement();
-		this.Check06AppearingAchievement();
-		this.Check07AppearingAchievement();
-		this.Check08AppearingAchievement();
-		this.Check09AppearingAchievement();
-		this.Check10AppearingAchievement();
-		this.Check11AppearingAchievement();
-		this.Check12AppearingAchievement();
-		this.Check13AppearingAchievement();
-		this.Check14AppearingAchievement();
-		this.Check15AppearingAchievement();
-		this.Check16AppearingAchievement();
-		this.Check17AppearingAchievement();
-		this.Check18AppearingAchievement();
-		this.Check19AppearingAchievement();
-		this.Check21AppearingAchievement();
-		this.Check22AppearingAchievement();
-		this.Check23AppearingAchievement();
-		this.Check24AppearingAchievement();
-		this.Check25AppearingAchievement();
-		this.Check26AppearingAchievement();
-		this.Check27AppearingAchievement();
-		this.Check28AppearingAchievement();
-		this.Check29AppearingAchievement();
-		this.Check30AppearingAchievement();
+		Check01AppearingAchievement();
+		Check02AppearingAchievement();
+		Check03AppearingAchievement();
+		Check05AppearingAchievement();
+		Check06AppearingAchievement();
+		Check07AppearingAchievement();
+		Check08AppearingAchievement();
+		Check09AppearingAchievement();
+		Check10AppearingAchievement();
+		Check11AppearingAchievement();
+		Check12AppearingAchievement();
+		Check13AppearingAchievement();
+		Check14AppearingAchievement();
+		Check15AppearingAchievement();
+		Check16AppearingAchievement();
+		Check17AppearingAchievement();
+		Check18AppearingAchievement();
+		Check19AppearingAchievement();
+		Check21AppearingAchievement();
+		Check22AppearingAchievement();
+		Check23AppearingAchievement();
+		Check24AppearingAchievement();
+		Check25AppearingAchievement();
+		Check26AppearingAchievement();
+		Check27AppearingAchievement();
+		Check28AppearingAchievement();
+		Check29AppearingAchievement();
+		Check30AppearingAchievement();
 
-		this.Check48AppearingAchievement();
-		this.Check51AppearingAchievement();
-		this.Check52AppearingAchievement();
-		this.Check53AppearingAchievement();
-		this.Check54AppearingAchievement();
-		this.Check55AppearingAchievement();
-		this.Check56AppearingAchievement();
-		this.Check57AppearingAchievement();
-		this.Check58AppearingAchievement();
-		this.Check59AppearingAchievement();
-		this.Check60AppearingAchievement();
-		this.Check61AppearingAchievement();
-		this.Check62AppearingAchievement();
-		this.Check63AppearingAchievement();
-		this.Check64AppearingAchievement();
-		this.Check65AppearingAchievement();
-		this.Check66AppearingAchievement();
+		Check48AppearingAchievement();
+		Check51AppearingAchievement();
+		Check52AppearingAchievement();
+		Check53AppearingAchievement();
+		Check54AppearingAchievement();
+		Check55AppearingAchievement();
+		Check56AppearingAchievement();
+		Check57AppearingAchievement();
+		Check58AppearingAchievement();
+		Check59AppearingAchievement();
+		Check60AppearingAchievement();
+		Check61AppearingAchievement();
+		Check62AppearingAchievement();
+		Check63AppearingAchievement();
+		Check64AppearingAchievement();
+		Check65AppearingAchievement();
+		Check66AppearingAchievement();
 
 		// Achievement 4 uses the same flag-and-guard pattern as the others, even though it runs
 		// after the 51–66 group.
-		this.Check04AppearingAchievement();
+		Check04AppearingAchievement();
 
 		// Checks 32–47 depend on the perk used in the final run rather than on saved flags.
-		this.Check32AppearingAchievement();
-		this.Check33AppearingAchievement();
-		this.Check34AppearingAchievement();
-		this.Check35AppearingAchievement();
-		this.Check36AppearingAchievement();
-		this.Check37AppearingAchievement();
-		this.Check38AppearingAchievement();
-		this.Check39AppearingAchievement();
-		this.Check40AppearingAchievement();
-		this.Check41AppearingAchievement();
-		this.Check42AppearingAchievement();
-		this.Check43AppearingAchievement();
-		this.Check44AppearingAchievement();
-		this.Check45AppearingAchievement();
-		this.Check46AppearingAchievement();
-		this.Check47AppearingAchievement();
+		Check32AppearingAchievement();
+		Check33AppearingAchievement();
+		Check34AppearingAchievement();
+		Check35AppearingAchievement();
+		Check36AppearingAchievement();
+		Check37AppearingAchievement();
+		Check38AppearingAchievement();
+		Check39AppearingAchievement();
+		Check40AppearingAchievement();
+		Check41AppearingAchievement();
+		Check42AppearingAchievement();
+		Check43AppearingAchievement();
+		Check44AppearingAchievement();
+		Check45AppearingAchievement();
+		Check46AppearingAchievement();
+		Check47AppearingAchievement();
 	}
 
 	private void Check01AppearingAchievement()
     {
 		// The value must be exactly 1. Any other saved value, such as 0.5 or 2, never unlocks the
 		// achievement.
-		if (DonDestr.ac1 == 1f && !this.granted1)
+		if (DonDestr.ac1 == 1f && !granted1)
 		{
 			// SetAchievement only marks the achievement locally. StoreStats is what sends the
 			// change to Steam, so the two calls must stay paired.
@@ -243,304 +243,304 @@ public class DonDestr : MonoBehaviour
 			PlayerPrefs.SetFloat("ac1PR", DonDestr.ac1);
 			// granted1 is not saved. After a restart, a flag that is already 1 sends SetAchievement
 			// again once in that session.
-			this.granted1 = true;
+			granted1 = true;
 		}
 	}
 
 	private void Check02AppearingAchievement()
     {
-		if (DonDestr.ac2 == 1f && !this.granted2)
+		if (DonDestr.ac2 == 1f && !granted2)
 		{
 			Steamworks.SteamUserStats.SetAchievement("2");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac2PR", DonDestr.ac2);
-			this.granted2 = true;
+			granted2 = true;
 		}
 	}
 
 	private void Check03AppearingAchievement()
     {
-		if (DonDestr.ac3 == 1f && !this.granted3)
+		if (DonDestr.ac3 == 1f && !granted3)
 		{
 			Steamworks.SteamUserStats.SetAchievement("3");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac3PR", DonDestr.ac3);
-			this.granted3 = true;
+			granted3 = true;
 		}
 	}
 
 	private void Check05AppearingAchievement()
     {
-		if (DonDestr.ac5 == 1f && !this.granted5)
+		if (DonDestr.ac5 == 1f && !granted5)
 		{
 			Steamworks.SteamUserStats.SetAchievement("5");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac5PR", DonDestr.ac5);
-			this.granted5 = true;
+			granted5 = true;
 		}
 	}
 
 	private void Check06AppearingAchievement()
     {
-		if (DonDestr.ac6 == 1f && !this.granted6)
+		if (DonDestr.ac6 == 1f && !granted6)
 		{
 			Steamworks.SteamUserStats.SetAchievement("6");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac6PR", DonDestr.ac6);
-			this.granted6 = true;
+			granted6 = true;
 		}
 	}
 
 	private void Check07AppearingAchievement()
     {
-		if (DonDestr.ac7 == 1f && !this.granted7)
+		if (DonDestr.ac7 == 1f && !granted7)
 		{
 			Steamworks.SteamUserStats.SetAchievement("7");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac7PR", DonDestr.ac7);
-			this.granted7 = true;
+			granted7 = true;
 		}
 	}
 
 	private void Check08AppearingAchievement()
     {
-		if (DonDestr.ac8 == 1f && !this.granted8)
+		if (DonDestr.ac8 == 1f && !granted8)
 		{
 			Steamworks.SteamUserStats.SetAchievement("8");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac8PR", DonDestr.ac8);
-			this.granted8 = true;
+			granted8 = true;
 		}
 	}
 
 	private void Check09AppearingAchievement()
     {
-		if (DonDestr.ac9 == 1f && !this.granted9)
+		if (DonDestr.ac9 == 1f && !granted9)
 		{
 			Steamworks.SteamUserStats.SetAchievement("9");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac9PR", DonDestr.ac9);
-			this.granted9 = true;
+			granted9 = true;
 		}
 	}
 
 	private void Check10AppearingAchievement()
     {
-		if (DonDestr.ac10 == 1f && !this.granted10)
+		if (DonDestr.ac10 == 1f && !granted10)
 		{
 			Steamworks.SteamUserStats.SetAchievement("10");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac10PR", DonDestr.ac10);
-			this.granted10 = true;
+			granted10 = true;
 		}
 	}
 
 	private void Check11AppearingAchievement()
     {
-		if (DonDestr.ac11 == 1f && !this.granted11)
+		if (DonDestr.ac11 == 1f && !granted11)
 		{
 			Steamworks.SteamUserStats.SetAchievement("11");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac11PR", DonDestr.ac11);
-			this.granted11 = true;
+			granted11 = true;
 		}
 	}
 
 	private void Check12AppearingAchievement()
     {
-		if (DonDestr.ac12 == 1f && !this.granted12)
+		if (DonDestr.ac12 == 1f && !granted12)
 		{
 			Steamworks.SteamUserStats.SetAchievement("12");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac12PR", DonDestr.ac12);
-			this.granted12 = true;
+			granted12 = true;
 		}
 	}
 
 	private void Check13AppearingAchievement()
     {
-		if (DonDestr.ac13 == 1f && !this.granted13)
+		if (DonDestr.ac13 == 1f && !granted13)
 		{
 			Steamworks.SteamUserStats.SetAchievement("13");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac13PR", DonDestr.ac13);
-			this.granted13 = true;
+			granted13 = true;
 		}
 	}
 
 	private void Check14AppearingAchievement()
     {
-		if (DonDestr.ac14 == 1f && !this.granted14)
+		if (DonDestr.ac14 == 1f && !granted14)
 		{
 			Steamworks.SteamUserStats.SetAchievement("14");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac14PR", DonDestr.ac14);
-			this.granted14 = true;
+			granted14 = true;
 		}
 	}
 
 	private void Check15AppearingAchievement()
     {
-		if (DonDestr.ac15 == 1f && !this.granted15)
+		if (DonDestr.ac15 == 1f && !granted15)
 		{
 			Steamworks.SteamUserStats.SetAchievement("15");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac15PR", DonDestr.ac15);
-			this.granted15 = true;
+			granted15 = true;
 		}
 	}
 
 	private void Check16AppearingAchievement()
     {
-		if (DonDestr.ac16 == 1f && !this.granted16)
+		if (DonDestr.ac16 == 1f && !granted16)
 		{
 			Steamworks.SteamUserStats.SetAchievement("16");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac16PR", DonDestr.ac16);
-			this.granted16 = true;
+			granted16 = true;
 		}
 	}
 
 	private void Check17AppearingAchievement()
     {
-		if (DonDestr.ac17 == 1f && !this.granted17)
+		if (DonDestr.ac17 == 1f && !granted17)
 		{
 			Steamworks.SteamUserStats.SetAchievement("17");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac17PR", DonDestr.ac17);
-			this.granted17 = true;
+			granted17 = true;
 		}
 	}
 
 	private void Check18AppearingAchievement()
     {
-		if (DonDestr.ac18 == 1f && !this.granted18)
+		if (DonDestr.ac18 == 1f && !granted18)
 		{
 			Steamworks.SteamUserStats.SetAchievement("18");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac18PR", DonDestr.ac18);
-			this.granted18 = true;
+			granted18 = true;
 		}
 	}
 
 	private void Check19AppearingAchievement()
     {
-		if (DonDestr.ac19 == 1f && !this.granted19)
+		if (DonDestr.ac19 == 1f && !granted19)
 		{
 			Steamworks.SteamUserStats.SetAchievement("19");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac19PR", DonDestr.ac19);
-			this.granted19 = true;
+			granted19 = true;
 		}
 	}
 
 	private void Check21AppearingAchievement()
     {
-		if (DonDestr.ac21 == 1f && !this.granted21)
+		if (DonDestr.ac21 == 1f && !granted21)
 		{
 			Steamworks.SteamUserStats.SetAchievement("21");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac21PR", DonDestr.ac21);
-			this.granted21 = true;
+			granted21 = true;
 		}
 	}
 
 	private void Check22AppearingAchievement()
     {
-		if (DonDestr.ac22 == 1f && !this.granted22)
+		if (DonDestr.ac22 == 1f && !granted22)
 		{
 			Steamworks.SteamUserStats.SetAchievement("22");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac22PR", DonDestr.ac22);
-			this.granted22 = true;
+			granted22 = true;
 		}
 	}
 
 	private void Check23AppearingAchievement()
     {
-		if (DonDestr.ac23 == 1f && !this.granted23)
+		if (DonDestr.ac23 == 1f && !granted23)
 		{
 			Steamworks.SteamUserStats.SetAchievement("23");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac23PR", DonDestr.ac23);
-			this.granted23 = true;
+			granted23 = true;
 		}
 	}
 
 	private void Check24AppearingAchievement()
     {
-		if (DonDestr.ac24 == 1f && !this.granted24)
+		if (DonDestr.ac24 == 1f && !granted24)
 		{
 			Steamworks.SteamUserStats.SetAchievement("24");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac24PR", DonDestr.ac24);
-			this.granted24 = true;
+			granted24 = true;
 		}
 	}
 
 	private void Check25AppearingAchievement()
     {
-		if (DonDestr.ac25 == 1f && !this.granted25)
+		if (DonDestr.ac25 == 1f && !granted25)
 		{
 			Steamworks.SteamUserStats.SetAchievement("25");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac25PR", DonDestr.ac25);
-			this.granted25 = true;
+			granted25 = true;
 		}
 	}
 
 	private void Check26AppearingAchievement()
     {
-		if (DonDestr.ac26 == 1f && !this.granted26)
+		if (DonDestr.ac26 == 1f && !granted26)
 		{
 			Steamworks.SteamUserStats.SetAchievement("26");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac26PR", DonDestr.ac26);
-			this.granted26 = true;
+			granted26 = true;
 		}
 	}
 
 	private void Check27AppearingAchievement()
     {
-		if (DonDestr.ac27 == 1f && !this.granted27)
+		if (DonDestr.ac27 == 1f && !granted27)
 		{
 			Steamworks.SteamUserStats.SetAchievement("27");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac27PR", DonDestr.ac27);
-			this.granted27 = true;
+			granted27 = true;
 		}
 	}
 
 	private void Check28AppearingAchievement()
     {
-		if (DonDestr.ac28 == 1f && !this.granted28)
+		if (DonDestr.ac28 == 1f && !granted28)
 		{
 			Steamworks.SteamUserStats.SetAchievement("28");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac28PR", DonDestr.ac28);
-			this.granted28 = true;
+			granted28 = true;
 		}
 	}
 
 	private void Check29AppearingAchievement()
     {
-		if (DonDestr.ac29 == 1f && !this.granted29)
+		if (DonDestr.ac29 == 1f && !granted29)
 		{
 			Steamworks.SteamUserStats.SetAchievement("29");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac29PR", DonDestr.ac29);
-			this.granted29 = true;
+			granted29 = true;
 		}
 	}
 
 	private void Check30AppearingAchievement()
     {
-		if (DonDestr.ac30 == 1f && !this.granted30)
+		if (DonDestr.ac30 == 1f && !granted30)
 		{
 			Steamworks.SteamUserStats.SetAchievement("30");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac30PR", DonDestr.ac30);
-			this.granted30 = true;
+			granted30 = true;
 		}
 	}
 
@@ -548,185 +548,185 @@ public class DonDestr : MonoBehaviour
     {
 		// Unlike the 1–30 checks, this one does not write the flag to PlayerPrefs, and ac48 is not
 		// saved at quit.
-		if (DonDestr.ac48 == 1f && !this.granted48)
+		if (DonDestr.ac48 == 1f && !granted48)
 		{
 			Steamworks.SteamUserStats.SetAchievement("48");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted48 = true;
+			granted48 = true;
 		}
 	}
 
 	private void Check51AppearingAchievement()
     {
 		// Flags 51–66 are written only in OnApplicationQuit, not when the achievement is granted.
-		if (DonDestr.ac51 == 1f && !this.granted51)
+		if (DonDestr.ac51 == 1f && !granted51)
 		{
 			Steamworks.SteamUserStats.SetAchievement("51");
 			Steamworks.SteamUserStats.StoreStats();
-			UnityEngine.Debug.Log(DonDestr.ac51);
-			this.granted51 = true;
+			Debug.Log(DonDestr.ac51);
+			granted51 = true;
 		}
 	}
 
 	private void Check52AppearingAchievement()
     {
-		if (DonDestr.ac52 == 1f && !this.granted52)
+		if (DonDestr.ac52 == 1f && !granted52)
 		{
 			Steamworks.SteamUserStats.SetAchievement("52");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted52 = true;
+			granted52 = true;
 		}
 	}
 
 	private void Check53AppearingAchievement()
     {
-		if (DonDestr.ac53 == 1f && !this.granted53)
+		if (DonDestr.ac53 == 1f && !granted53)
 		{
 			Steamworks.SteamUserStats.SetAchievement("53");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted53 = true;
+			granted53 = true;
 		}
 	}
 
 	private void Check54AppearingAchievement()
     {
-		if (DonDestr.ac54 == 1f && !this.granted54)
+		if (DonDestr.ac54 == 1f && !granted54)
 		{
 			Steamworks.SteamUserStats.SetAchievement("54");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted54 = true;
+			granted54 = true;
 		}
 	}
 
 	private void Check55AppearingAchievement()
     {
-		if (DonDestr.ac55 == 1f && !this.granted55)
+		if (DonDestr.ac55 == 1f && !granted55)
 		{
 			Steamworks.SteamUserStats.SetAchievement("55");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted55 = true;
+			granted55 = true;
 		}
 	}
 
 	private void Check56AppearingAchievement()
     {
-		if (DonDestr.ac56 == 1f && !this.granted56)
+		if (DonDestr.ac56 == 1f && !granted56)
 		{
 			Steamworks.SteamUserStats.SetAchievement("56");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted56 = true;
+			granted56 = true;
 		}
 	}
 
 	private void Check57AppearingAchievement()
     {
-		if (DonDestr.ac57 == 1f && !this.granted57)
+		if (DonDestr.ac57 == 1f && !granted57)
 		{
 			Steamworks.SteamUserStats.SetAchievement("57");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted57 = true;
-			UnityEngine.Debug.Log(DonDestr.ac57);
+			granted57 = true;
+			Debug.Log(DonDestr.ac57);
 		}
 	}
 
 	private void Check58AppearingAchievement()
     {
-		if (DonDestr.ac58 == 1f && !this.granted58)
+		if (DonDestr.ac58 == 1f && !granted58)
 		{
 			Steamworks.SteamUserStats.SetAchievement("58");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted58 = true;
+			granted58 = true;
 		}
 	}
 
 	private void Check59AppearingAchievement()
     {
-		if (DonDestr.ac59 == 1f && !this.granted59)
+		if (DonDestr.ac59 == 1f && !granted59)
 		{
 			Steamworks.SteamUserStats.SetAchievement("59");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted59 = true;
+			granted59 = true;
 		}
 	}
 
 	private void Check60AppearingAchievement()
     {
-		if (DonDestr.ac60 == 1f && !this.granted60)
+		if (DonDestr.ac60 == 1f && !granted60)
 		{
 			Steamworks.SteamUserStats.SetAchievement("60");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted60 = true;
+			granted60 = true;
 		}
 	}
 
 	private void Check61AppearingAchievement()
     {
-		if (DonDestr.ac61 == 1f && !this.granted61)
+		if (DonDestr.ac61 == 1f && !granted61)
 		{
 			Steamworks.SteamUserStats.SetAchievement("61");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted61 = true;
+			granted61 = true;
 		}
 	}
 
 	private void Check62AppearingAchievement()
     {
-		if (DonDestr.ac62 == 1f && !this.granted62)
+		if (DonDestr.ac62 == 1f && !granted62)
 		{
 			Steamworks.SteamUserStats.SetAchievement("62");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted62 = true;
+			granted62 = true;
 		}
 	}
 
 	private void Check63AppearingAchievement()
     {
-		if (DonDestr.ac63 == 1f && !this.granted63)
+		if (DonDestr.ac63 == 1f && !granted63)
 		{
 			Steamworks.SteamUserStats.SetAchievement("63");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted63 = true;
+			granted63 = true;
 		}
 	}
 
 	private void Check64AppearingAchievement()
     {
-		if (DonDestr.ac64 == 1f && !this.granted64)
+		if (DonDestr.ac64 == 1f && !granted64)
 		{
 			Steamworks.SteamUserStats.SetAchievement("64");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted64 = true;
+			granted64 = true;
 		}
 	}
 
 	private void Check65AppearingAchievement()
     {
-		if (DonDestr.ac65 == 1f && !this.granted65)
+		if (DonDestr.ac65 == 1f && !granted65)
 		{
 			Steamworks.SteamUserStats.SetAchievement("65");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted65 = true;
+			granted65 = true;
 		}
 	}
 
 	private void Check66AppearingAchievement()
     {
-		if (DonDestr.ac66 == 1f && !this.granted66)
+		if (DonDestr.ac66 == 1f && !granted66)
 		{
 			Steamworks.SteamUserStats.SetAchievement("66");
 			Steamworks.SteamUserStats.StoreStats();
-			this.granted66 = true;
+			granted66 = true;
 		}
 	}
 
 	private void Check04AppearingAchievement()
     {
-		if (DonDestr.ac4 == 1f && !this.granted4)
+		if (DonDestr.ac4 == 1f && !granted4)
 		{
 			Steamworks.SteamUserStats.SetAchievement("4");
 			Steamworks.SteamUserStats.StoreStats();
 			PlayerPrefs.SetFloat("ac4PR", DonDestr.ac4);
-			this.granted4 = true;
+			granted4 = true;
 		}
 	}
 
@@ -739,12 +739,12 @@ public class DonDestr : MonoBehaviour
 			// perk holds a single string, so at most one of achievements 32–47 can match in a
 			// given final run. If perk is null, string == returns false, so nothing is granted and
 			// no error is thrown.
-			if (DonDestr.perk == "vanpach" && !this.granted32)
+			if (DonDestr.perk == "vanpach" && !granted32)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("32");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted32 = true;
+				granted32 = true;
 			}
 		}
 	}
@@ -753,12 +753,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "adren" && !this.granted33)
+			if (DonDestr.perk == "adren" && !granted33)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("33");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted33 = true;
+				granted33 = true;
 			}
 		}
 	}
@@ -767,12 +767,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "inyan" && !this.granted34)
+			if (DonDestr.perk == "inyan" && !granted34)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("34");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted34 = true;
+				granted34 = true;
 			}
 		}
 	}
@@ -781,12 +781,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "egorka" && !this.granted35)
+			if (DonDestr.perk == "egorka" && !granted35)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("35");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted35 = true;
+				granted35 = true;
 			}
 		}
 	}
@@ -795,12 +795,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "glasses" && !this.granted36)
+			if (DonDestr.perk == "glasses" && !granted36)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("36");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted36 = true;
+				granted36 = true;
 			}
 		}
 	}
@@ -809,12 +809,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "onelife" && !this.granted37)
+			if (DonDestr.perk == "onelife" && !granted37)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("37");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted37 = true;
+				granted37 = true;
 			}
 		}
 	}
@@ -823,12 +823,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "allerg" && !this.granted38)
+			if (DonDestr.perk == "allerg" && !granted38)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("38");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted38 = true;
+				granted38 = true;
 			}
 		}
 	}
@@ -837,12 +837,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "tehnik" && !this.granted39)
+			if (DonDestr.perk == "tehnik" && !granted39)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("39");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted39 = true;
+				granted39 = true;
 			}
 		}
 	}
@@ -851,12 +851,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "ghost" && !this.granted40)
+			if (DonDestr.perk == "ghost" && !granted40)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("40");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted40 = true;
+				granted40 = true;
 			}
 		}
 	}
@@ -865,12 +865,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "detektiv" && !this.granted41)
+			if (DonDestr.perk == "detektiv" && !granted41)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("41");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted41 = true;
+				granted41 = true;
 			}
 		}
 	}
@@ -879,12 +879,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "zozh" && !this.granted42)
+			if (DonDestr.perk == "zozh" && !granted42)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("42");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted42 = true;
+				granted42 = true;
 			}
 		}
 	}
@@ -893,12 +893,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "kulaki" && !this.granted43)
+			if (DonDestr.perk == "kulaki" && !granted43)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("43");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted43 = true;
+				granted43 = true;
 			}
 		}
 	}
@@ -907,12 +907,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "divnmir" && !this.granted44)
+			if (DonDestr.perk == "divnmir" && !granted44)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("44");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted44 = true;
+				granted44 = true;
 			}
 		}
 	}
@@ -921,12 +921,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "shum" && !this.granted45)
+			if (DonDestr.perk == "shum" && !granted45)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("45");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted45 = true;
+				granted45 = true;
 			}
 		}
 	}
@@ -935,12 +935,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "gnoy" && !this.granted46)
+			if (DonDestr.perk == "gnoy" && !granted46)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("46");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted46 = true;
+				granted46 = true;
 			}
 		}
 	}
@@ -949,12 +949,12 @@ public class DonDestr : MonoBehaviour
     {
 		if (MyChar2.endgame)
 		{
-			if (DonDestr.perk == "drunk" && !this.granted47)
+			if (DonDestr.perk == "drunk" && !granted47)
 			{
-				UnityEngine.Debug.Log(DonDestr.perk);
+				Debug.Log(DonDestr.perk);
 				Steamworks.SteamUserStats.SetAchievement("47");
 				Steamworks.SteamUserStats.StoreStats();
-				this.granted47 = true;
+				granted47 = true;
 			}
 		}
 	}

@@ -14,17 +14,17 @@ public class ExplanationMenu : MonoBehaviour, IPointerEnterHandler
 		// "rus" or "eng" leaves the text unchanged.
 		if (PlayerPrefs.GetString("lang") == "rus")
 		{
-			this.discr.text = this.discrS;
+			discr.text = discrS;
 		}
 		if (PlayerPrefs.GetString("lang") == "eng")
 		{
-			this.discr.text = this.discrE;
+			discr.text = discrE;
 		}
 		// Only bestiary entries swap the main image to this entry's sprite; other entries change
 		// just the text.
-		if (this.bestiary)
+		if (bestiary)
 		{
-			this.mainimg.sprite = this.thsspr.sprite;
+			mainimg.sprite = thsspr.sprite;
 		}
 	}
 
